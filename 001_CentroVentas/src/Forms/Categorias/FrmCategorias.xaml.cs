@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using DrasaNo.Class.Funciones.Productos;
+using DrasaNo.Data;
+using DrasaNo.Class.Funciones.Proveedores;
+
+namespace CentroVentas.Forms.Categorias
+{
+    /// <summary>
+    /// Interaction logic for FrmCategorias.xaml
+    /// </summary>
+    public partial class FrmCategorias : Page
+    {
+        /// <summary>
+        /// Id of the category selected in CategoriasList; new subcategories are created under it.
+        /// Stays 0 until a selection has been parsed.
+        /// </summary>
+        private int _item = 0;
+        public FrmCategorias()
+        {
+            InitializeComponent();
+        }
+
+        private void Page_Loaded(object sender, RoutedEventArgs e)
+        {
+            // The Id column is kept at zero width so only the name shows, while the Id is still
+            // part of each row item.
+            IdCategoria.Width = 0;
+            NombreCategoria.Width = CategoriasList.ActualWidth;
+            GetCategorias();
+        }
+
+        private void btnAddCategoria_Click(object sender, RoutedEventArgs e)
+        {
+            if (string.IsNullOrWhiteSpace(txtNombreCategoria.Text))
+            {
+                MessageBox.Show("Debe escribir un nombre");
+                txtNombreCategoria.Focus();
+            }
+            else {
+                if (!Categoria.ExisteCategoria(txtNombreCategoria.Text)) { 
+                    try
+                    {
+                        Categoria.CrearCategoria(txtNombreCategoria.Text);
+                        GetCategorias();
+                    }
+                    catch (Exception ex)
+                    {
+                        GetCategorias();
+                        MessageBox.Show(ex.Message);
+                    }
+                }else
+                {
+                    GetCategorias();
+                    MessageBox.Show("Categoria ya existe");
+                    txtNombreCategoria.Focus();
+                }
+            }
+        }
+
+        private void btnAddSubcategoria_Click(object sender, RoutedEventArgs e)
+        {
+            if (string.IsNullOrWhiteSpace(txtNombreSubCategoria.Text))
+            {
+                MessageBox.Show("Debe escribir un nombre");
+                txtNombreSubCategoria.Focus();
+            }
+            else
+            {
+                // Uses _item, so the subcategory goes to whichever category was last selected.
+                if (!Categoria.ExisteSubCategoria(txtNombreSubCategoria.Text, this._item))
+                {
+                    try
+                    {
+                        Categoria.CrearSubCategoria(txtNombreSubCategoria.Text, this._item);
+                        GetCategorias();
+                    }
+                    catch (Exception ex)
+                    {
+                        GetCategorias();
+                        MessageBox.Show(ex.Message);
+                    }
+                }
+                else
+                {
+                    GetCategorias();
+                    MessageBox.Show("SubCategoria ya existe");
+                    txtNombreSubCategoria.Focus();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the category list from storage and selects the first row, which raises
+        /// SelectionChanged and so reloads the subcategory list and _item.
+        /// </summary>
+        private void GetCategorias()
+        {
+            CategoriasList.Items.Clear();
+            List<CategoriaProducto> CategoriaList = Categoria.GetCategorias();
+            foreach (CategoriaProducto item in CategoriaList)
+            {
+                // Rows are anonymous objects; the selection handler recovers the Id by parsing
+                // this object's ToString() text.
+                CategoriasList.Items.Add(new { item.IdCategoria, item.NombreCategoria });
+            }
+            CategoriasList.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Refills the subcategory list for the selected category. When the selected row cannot be
+        /// read (for example after Items.Clear leaves no selection), it falls back to the
+        /// subcategories of Categoria.GetFirstItemCategoria().
+        /// </summary>
+        private void CategoriasList_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            this.SubcategoriasList.Items.Clear();
+            IdSubCategoria.Width = 0;
+            NombreSubCategoria.Width = this.SubcategoriasList.ActualWidth - 5;
+            try
+            {
+                // An anonymous object prints as "{ IdCategoria = 3, NombreCategoria = Bebidas }";
+                // the replacements below turn that into
+                // {"IdCategoria":"3","NombreCategoria":"Bebidas"} so it can be read as JSON. A
+                // name containing ", " or " = " would change the result.
+                string class_split = CategoriasList.SelectedItem.ToString();
+                class_split = class_split.Replace(", ", "\",\"");
+                class_split = class_split.Replace("{ ", "{\"");
+                class_split = class_split.Replace(" = ", "\":\"");
+                class_split = class_split.Replace(" }", "\"}");
+
+                List<string> info = Proveedor.LeerProveedorJson(class_split);
+                // Takes the first value read, which is the Id because IdCategoria is the first
+                // member of the row object.
+                _item = Convert.ToInt32(info[0].ToString());
+                var SubCategoriaList = Categoria.GetSubCategorias(Convert.ToInt32(info[0].ToString()));
+                foreach (SubcategoriaProducto item in SubCategoriaList)
+                {
+                    SubcategoriaProducto subcategoriaProducto = item;
+                    SubcategoriasList.Items.Add(new { subcategoriaProducto.IdSubcategoria, subcategoriaProducto.NombreSubcategoria });
+                }
+                SubcategoriasList.SelectedIndex = 0;
+            }
+            catch (Exception)
+            {
+                var SubCategoriaList = Categoria.GetSubCategorias(Categoria.GetFirstItemCategoria());
+                foreach (SubcategoriaProducto item in SubCategoriaList)
+                {
+                    SubcategoriaProducto subcategoriaProducto = item;
+                    SubcategoriasList.Items.Add(new { subcategoriaProducto.IdSubcategoria, subcategoriaProducto.NombreSubcategoria });
+                }
+                SubcategoriasList.SelectedIndex = 0;
+            }
+        }
+
+    }
+}

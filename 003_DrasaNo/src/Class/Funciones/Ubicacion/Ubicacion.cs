@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DrasaNo.Data;
+using DrasaNo.Class.Core;
+
+namespace DrasaNo.Class.Funciones.Ubicacion{
+    /// <summary>
+    /// Looks up names of Chilean regions, provinces and communes, choosing the database by the
+    /// shared session's ServidorWeb flag on every call.
+    /// </summary>
+    public class Ubicacion
+    {
+
+        Sesion sesion = Sesion.GetInstace;
+        electrondbEntities context;
+
+        /// <summary>
+        /// Input codigo is matched against the id rendered as text, so "7" matches id 7 but "07"
+        /// matches nothing.
+        /// </summary>
+        public String GetUbicacion(string codigo, TipoUbicacion TipoCodigo, TipoUbicacion TipoNombre)
+        {
+            
+            
+            if (!string.IsNullOrWhiteSpace(codigo))
+            {
+                // ServidorWeb true uses the explicit remote connection string; otherwise the
+                // context's default configured connection is used.
+                if (sesion.ServidorWeb)
+                {
+                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=appuser;Password=DB_PASSWORD_PLACEHOLDER;");
+                }
+                else
+                {
+                    context = new electrondbEntities();
+                }
+                // For a Region code, TipoNombre is not checked; the region's own name is always
+                // the target.
+                if (TipoCodigo == TipoUbicacion.Region)
+                {
+                    var Ubi = (from ubi in context.Region where ubi.RegionId.ToString() == codigo select ubi.Nombre);
+                    // ToString on an unexecuted LINQ to Entities query yields the query's text,
+                    // not a name; no row is fetched here.
+                    return Ubi.ToString();
+                }
+                else if (TipoCodigo == TipoUbicacion.Provincia)
+                {
+                    // A Provincia code can give the province or its parent region; a Comuna
+                    // TipoNombre here falls through.
+                    if (TipoNombre == TipoUbicacion.Provincia)
+                    {
+                        var ubi = (from ubicacion in context.Provincia where ubicacion.ProvinciaId.ToString() == codigo select ubicacion.Nombre);
+                        return ubi.ToString();
+                    }
+                    else if (TipoNombre == TipoUbicacion.Region)
+                    {
+                        var ubi = (from ubicacion in context.Provincia where ubicacion.ProvinciaId.ToString() == codigo select ubicacion.Region1.Nombre);
+                        return ubi.ToString();
+                    }
+                }
+                else if (TipoCodigo == TipoUbicacion.Comuna)
+                {
+                    // A Comuna code can be resolved to its own name, its province, or its region
+                    // by following Provincia1 and Region1.
+                    if (TipoNombre == TipoUbicacion.Comuna)
+                    {
+                        var ubi = (from ubicacion in context.Comuna where ubicacion.ComunaId.ToString() == codigo select ubicacion.NombreComuna);
+                        return ubi.ToString();
+                    }
+                    else if (TipoNombre == TipoUbicacion.Provincia)
+                    {
+                        var ubi = (from ubicacion in context.Comuna where ubicacion.ComunaId.ToString() == codigo select ubicacion.Provincia1.Nombre);
+                        return ubi.ToString();
+                    }
+                    else if (TipoNombre == TipoUbicacion.Region)
+                    {
+                        var ubi = (from ubicacion in context.Comuna where ubicacion.ComunaId.ToString() == codigo select ubicacion.Provincia1.Region1.Nombre);
+                        return ubi.ToString();
+                    }
+                }
+                else
+                {
+                    // Reached only if TipoCodigo is outside the three enum values, for example a
+                    // cast integer.
+                    throw new Exception("Formato mal expresado");
+                }
+                
+            }
+            else
+            {
+                // Null, empty or whitespace codes are rejected before any database context is
+                // created.
+                throw new Exception("Ingrese un codigo");
+            }
+
+            // Reached when the code type and name type pair has no branch, such as Region asked
+            // from a Provincia code.
+            return "Formato mal expresado";
+        }
+
+        public List<string> GetRegiones()
+        {
+           
+            try
+            {
+                if (sesion.ServidorWeb)
+                {
+                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=appuser;Password=DB_PASSWORD_PLACEHOLDER;");
+                }
+                else
+                {
+                    context = new electrondbEntities();
+                }
+                
+                List<string> result = new List<string>();
+                // Region names ordered by RegionId, not alphabetically, so list position follows
+                // the id order.
+                result = context.Region.OrderBy(r => r.RegionId).Select(r => r.Nombre).ToList();
+                return result;
+            }
+            catch (Exception ex)
+            {
+                // Rethrowing by message keeps only the text; the original exception type and stack
+                // are lost.
+                throw new Exception(ex.Message);
+            }
+            
+        }
+
+        public List<string> GetProvincias(string region)
+        {
+            List<string> result;
+            
+            if (sesion.ServidorWeb)
+            {
+                context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=appuser;Password=DB_PASSWORD_PLACEHOLDER;");
+            }
+            else
+            {
+                context = new electrondbEntities();
+            }
+            result = new List<string>();
+            // Filters by the parent region's name, so the argument must equal a name as returned
+            // by GetRegiones.
+            result = context.Provincia.Where(r => r.Region1.Nombre == region).OrderBy(r => r.ProvinciaId).Select(r => r.Nombre).ToList();
+
+            return result;
+        }
+
+        public List<string> GetComunas(String Provincia)
+        {
+            List<string> result;
+            if (sesion.ServidorWeb)
+            {
+                context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=appuser;Password=DB_PASSWORD_PLACEHOLDER;");
+            }
+            else
+            {
+                context = new electrondbEntities();
+            }
+            result = new List<string>();
+            // Filters by the parent province's name; an unknown name gives an empty list, not an
+            // error.
+            result = context.Comuna.Where(r => r.Provincia1.Nombre == Provincia).OrderBy(r => r.ComunaId).Select(r => r.NombreComuna).ToList();
+
+            return result;
+        }
+
+
+        /// <summary>
+        /// Static, so it reads the session singleton itself instead of the instance field.
+        /// </summary>
+        public static Int32 getComunaId(String comuna) {
+            
+
+                DrasaNo.Class.Core.Sesion sesion = DrasaNo.Class.Core.Sesion.GetInstace;
+                DrasaNo.Data.electrondbEntities context;
+
+                if (sesion.ServidorWeb)
+                {
+                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=appuser;Password=DB_PASSWORD_PLACEHOLDER;");
+                }
+                else
+                {
+                    context = new electrondbEntities();
+                }
+
+                // SingleOrDefault throws if two communes share the name and gives 0 when none
+                // matches.
+                var result = context.Comuna.Where(c => c.NombreComuna == comuna).Select(c => c.ComunaId).SingleOrDefault();
+               
+                return Convert.ToInt32(result);
+     
+
+          
+        }
+
+
+    }
+}
