@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DrasaNo.Data;
 using DrasaNo.Class.Funciones.Productos;
 using DrasaNo.Class.Core;
-using DrasaNo.Class.Funciones.Stocks;
 
 namespace DrasaNo.Class.Funciones.Compras
 {

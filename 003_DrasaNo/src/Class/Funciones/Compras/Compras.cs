@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using DrasaNo.Data;
-using DrasaNo.Extras;
-using SQLite;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using DrasaNo.Class.Core;

@@ -7,7 +7,8 @@ Si un inventario contiene art√≠culos que son diferentes y se segregan para prop√
 namespace DrasaNo.Class.Funciones.Productos
 {
    /// <summary>
-   /// Inventory costing methods; enum order fixes the integer values from 0 to 3.
+   /// Inventory costing methods; enum order fixes the integer values from 0 to 4;
+   /// Principal is the program's main method and takes PEPS's value.
    /// </summary>
    public enum MetodoDeValoracionDeInventario 
     { 
@@ -36,7 +37,17 @@ namespace DrasaNo.Class.Funciones.Productos
       el precio de venta promedio se determinara usando este metodo promediando el costo del inventario durante el periodo. 
       Primero se calcula el precio de inventario promedio por unidad, que es el precio de inventario total dividido por la cantidad total de inventario dentro del periodo, 
       luego y liego se aplica a inventario promedio al costo de la venta tambien el valor promedio del inventario final. */
-      CostoPromedio
+      CostoPromedio,
+
+       /// <summary>
+       /// No method given: Precio.GetPrecio refuses it.
+       /// </summary>
+       Ninguno,
+
+       /// <summary>
+       /// The program's main method, PEPS.
+       /// </summary>
+       Principal = PEPS
 
     }
 }

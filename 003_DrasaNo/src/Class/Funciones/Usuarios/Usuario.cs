@@ -3,7 +3,6 @@ using System.Linq;
 using DrasaNo.Data;
 using DrasaNo.Class.Core;
 using System.Data.Objects;
-using DrasaNo.Class.Funciones.Emails;
 
 namespace DrasaNo.Class.Funciones.Usuarios
 {

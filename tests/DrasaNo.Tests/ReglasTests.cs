@@ -1,0 +1,52 @@
+using DrasaNo.Class.Core;
+using DrasaNo.Class.Funciones.Productos;
+using DrasaNo.Class.Funciones.Utiles;
+using DrasaNo.Class.Seguridad;
+using Xunit;
+
+namespace DrasaNo.Tests
+{
+    public class ReglasTests
+    {
+        [Fact]
+        public void RutValidoAceptaDigitoCorrectoPuntosYK()
+        {
+            Assert.True(RUT.Valido("12345678-5"));
+            Assert.True(RUT.Valido("12.345.678-5"));
+            Assert.True(RUT.Valido("10.000.013-k"));
+            Assert.Equal("K", RUT.Digito(10000013));
+        }
+
+        [Fact]
+        public void RutValidoRechazaDigitoErradoYTextoQueNoEsRut()
+        {
+            Assert.False(RUT.Valido("12345678-4"));
+            Assert.False(RUT.Valido("123456785"));
+            Assert.False(RUT.Valido("abc-d"));
+        }
+
+        [Fact]
+        public void ClaveSha512EsElTextoQueComparaElLogin()
+        {
+            Assert.Equal(
+                "c7ad44cbad762a5da0a452f9e854fdc1e0e7a52a38015f23f3eab1d80b931dd472634dfac71cd34ebc35d16ab7fb8a90c81f975113d6c7538dc69dd8de9077ec",
+                Encrypter.generarClaveSHA512("admin"));
+        }
+
+        [Fact]
+        public void PrecioVentaYUtilidadSonInversos()
+        {
+            Assert.Equal(155, Precio.getPrecioVenta(100, 30, 19));
+            Assert.Equal(30, Precio.getUtilidad(100, 155));
+        }
+
+        [Fact]
+        public void FormatearMonedaPositivoNegativoYCero()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            Assert.Equal("$1,235", Currency.formatearMoneda(1234.6));
+            Assert.Equal("($50)", Currency.formatearMoneda(-50));
+            Assert.Equal("0", Currency.formatearMoneda(0));
+        }
+    }
+}
