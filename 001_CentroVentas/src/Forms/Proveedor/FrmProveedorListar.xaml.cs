@@ -88,7 +88,7 @@ namespace CentroVentas.Forms.Proveedor
             bkActivar.RunWorkerAsync();
         }
         /// <summary>
-        /// Same flow as ActivarProveedor_Click, but sets Estado.Desactivado.
+        /// Same flow as ActivarProveedor_Click, but sets Estado.Inactivo.
         /// </summary>
         private void DesactivarProveedor_Click(object sender, RoutedEventArgs e)
         {
@@ -111,7 +111,7 @@ namespace CentroVentas.Forms.Proveedor
                 objeto_fila = objeto_fila.Replace(" }", "\"}");
                 List<string> fila = DrasaNo.Class.Funciones.Proveedores.Proveedor.LeerProveedorJson(objeto_fila);
 
-                DrasaNo.Class.Funciones.Proveedores.Proveedor.CambiarEstado(Convert.ToInt32(fila[0]),Estado.Desactivado);
+                DrasaNo.Class.Funciones.Proveedores.Proveedor.CambiarEstado(Convert.ToInt32(fila[0]),Estado.Inactivo);
 
                 Grilla.DataContext = DrasaNo.Class.Funciones.Proveedores.Proveedor.getProveedoresList(txtBuscar.Text, !Convert.ToBoolean(chkVisible.IsChecked));
                 Busy.IsBusy = false;

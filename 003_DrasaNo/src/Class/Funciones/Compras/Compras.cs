@@ -16,7 +16,7 @@ namespace DrasaNo.Class.Funciones.Compras
             electrondbEntities db;
             if (s.ServidorWeb == true)
             {
-                db = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=YOUR_PASSWORD;");
+                db = new electrondbEntities("name=electrondbServidorWeb");
             }
             else
             {
@@ -40,7 +40,7 @@ namespace DrasaNo.Class.Funciones.Compras
             Sesion s = Sesion.GetInstace;
             if (s.ServidorWeb == true)
             {
-                using (var db = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=YOUR_PASSWORD;"))
+                using (var db = new electrondbEntities("name=electrondbServidorWeb"))
                 {
                     // The connection is opened by hand so that BeginTransaction can be called on
                     // it and SaveChanges runs inside that transaction.
@@ -150,7 +150,7 @@ namespace DrasaNo.Class.Funciones.Compras
             electrondbEntities db;
             if (s.ServidorWeb == true)
             {
-                db = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=YOUR_PASSWORD;");
+                db = new electrondbEntities("name=electrondbServidorWeb");
             }
             else
             {
@@ -169,6 +169,44 @@ namespace DrasaNo.Class.Funciones.Compras
             System.ComponentModel.IBindingList v = (data as System.ComponentModel.IListSource).GetList() as System.ComponentModel.IBindingList;
             return v;
         }
+
+        /// <summary>
+        /// Same list as GetComprasList(), restricted to orders whose Orden, user name or state
+        /// description contains the search text.
+        /// </summary>
+        public static System.ComponentModel.IBindingList GetComprasList(string buscar)
+        {
+            return GetComprasList(buscar, true);
+        }
+
+        /// <summary>
+        /// Same list as GetComprasList(string); with todas false only pending orders (Estado 2)
+        /// stay.
+        /// </summary>
+        public static System.ComponentModel.IBindingList GetComprasList(string buscar, bool todas)
+        {
+            Sesion s = Sesion.GetInstace;
+            electrondbEntities db;
+            if (s.ServidorWeb == true)
+            {
+                db = new electrondbEntities("name=electrondbServidorWeb");
+            }
+            else
+            {
+                db = new electrondbEntities();
+            }
+            var data = from o in db.Compra
+                       where todas || o.Estado == 2
+                       where o.Orden.Contains(buscar) || o.Usuario1.NombreUsuario.Contains(buscar) || o.Estado1.EstadoDescripcion.Contains(buscar)
+                       select new
+                       {
+                           o.CompraId,
+                           o.Orden,
+                           o.Usuario1.NombreUsuario,
+                           o.Estado1.EstadoDescripcion
+                       };
+            return (data as System.ComponentModel.IListSource).GetList() as System.ComponentModel.IBindingList;
+        }
         #endregion
         /// <summary>
         /// Returns true when at least one purchase has exactly this order code. A null or blank
@@ -184,7 +222,7 @@ namespace DrasaNo.Class.Funciones.Compras
                 electrondbEntities db;
                 if (s.ServidorWeb == true)
                 {
-                    db = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=YOUR_PASSWORD;");
+                    db = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -221,7 +259,7 @@ namespace DrasaNo.Class.Funciones.Compras
                 electrondbEntities db;
                 if (s.ServidorWeb == true)
                 {
-                    db = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=YOUR_PASSWORD;");
+                    db = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -250,7 +288,7 @@ namespace DrasaNo.Class.Funciones.Compras
                 electrondbEntities db;
                 if (s.ServidorWeb == true)
                 {
-                    db = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=YOUR_PASSWORD;");
+                    db = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -284,7 +322,7 @@ namespace DrasaNo.Class.Funciones.Compras
                 electrondbEntities db;
                 if (s.ServidorWeb == true)
                 {
-                    db = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=YOUR_PASSWORD;");
+                    db = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -322,7 +360,7 @@ namespace DrasaNo.Class.Funciones.Compras
                 Sesion s = Sesion.GetInstace;
                 if (s.ServidorWeb == true)
                 {
-                    using (var db = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=YOUR_PASSWORD;"))
+                    using (var db = new electrondbEntities("name=electrondbServidorWeb"))
                     {
 
                         db.Connection.Open();

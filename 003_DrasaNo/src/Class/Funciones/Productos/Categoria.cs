@@ -21,7 +21,7 @@ namespace DrasaNo.Class.Funciones.Productos
                 electrondbEntities context;
                 if (_Sesion.ServidorWeb)
                 {
-                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=ventas_app;Password=<password>;");
+                    context = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -49,7 +49,7 @@ namespace DrasaNo.Class.Funciones.Productos
                 electrondbEntities context;
                 if (_Sesion.ServidorWeb)
                 {
-                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=ventas_app;Password=<password>;");
+                    context = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -79,7 +79,7 @@ namespace DrasaNo.Class.Funciones.Productos
                 electrondbEntities context;
                 if (_Sesion.ServidorWeb)
                 {
-                    context = new electrondbEntities("");
+                    context = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -109,7 +109,7 @@ namespace DrasaNo.Class.Funciones.Productos
                 electrondbEntities context;
                 if (_Sesion.ServidorWeb)
                 {
-                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=ventas_app;Password=<password>;");
+                    context = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -140,7 +140,7 @@ namespace DrasaNo.Class.Funciones.Productos
                 electrondbEntities context;
                 if (_Sesion.ServidorWeb)
                 {
-                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=ventas_app;Password=<password>;");
+                    context = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -174,7 +174,7 @@ namespace DrasaNo.Class.Funciones.Productos
                 electrondbEntities context;
                 if (_Sesion.ServidorWeb)
                 {
-                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=ventas_app;Password=<password>;");
+                    context = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -203,7 +203,7 @@ namespace DrasaNo.Class.Funciones.Productos
             Sesion _Sesion = Sesion.GetInstace;
             if (_Sesion.ServidorWeb)
             {
-                using (electrondbEntities _Context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=ventas_app;Password=<password>;"))
+                using (electrondbEntities _Context = new electrondbEntities("name=electrondbServidorWeb"))
                 {
 
                     // The connection is opened first so the transaction can be started on it and
@@ -261,7 +261,7 @@ namespace DrasaNo.Class.Funciones.Productos
             Sesion _Sesion = Sesion.GetInstace;
             if (_Sesion.ServidorWeb)
             {
-                using (electrondbEntities _Context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=ventas_app;Password=<password>;"))
+                using (electrondbEntities _Context = new electrondbEntities("name=electrondbServidorWeb"))
                 {
 
                     _Context.Connection.Open();

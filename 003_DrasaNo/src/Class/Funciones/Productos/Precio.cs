@@ -30,7 +30,7 @@ namespace DrasaNo.Class.Funciones.Productos
                     Core.Sesion sesion = Core.Sesion.GetInstace;
                     Data.electrondbEntities db;
                     if (sesion.ServidorWeb)
-                        db = new Data.electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=<db-user>;Password=<db-password>;");
+                        db = new Data.electrondbEntities("name=electrondbServidorWeb");
                     else
                         db = new Data.electrondbEntities();
                     if (ExistePrecio(idProducto))
@@ -72,7 +72,7 @@ namespace DrasaNo.Class.Funciones.Productos
             Core.Sesion sesion = Core.Sesion.GetInstace;
             Data.electrondbEntities db;
             if (sesion.ServidorWeb)
-                db = new Data.electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=<db-user>;Password=<db-password>;");
+                db = new Data.electrondbEntities("name=electrondbServidorWeb");
             else
                 db = new Data.electrondbEntities();
             var q = db.Precio.Where(pro => pro.Producto == idProducto).Select(pro => pro.PrecioId).Count();

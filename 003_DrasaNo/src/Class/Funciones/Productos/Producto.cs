@@ -29,7 +29,7 @@ namespace DrasaNo.Class.Funciones.Productos
         electrondbEntities context;
         if (sesion.ServidorWeb)
         {
-          context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;");
+          context = new electrondbEntities(@"name=electrondbServidorWeb");
         }
         else
         {
@@ -56,7 +56,7 @@ namespace DrasaNo.Class.Funciones.Productos
       electrondbEntities context;
       if (sesion.ServidorWeb)
       {
-        context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;");
+        context = new electrondbEntities(@"name=electrondbServidorWeb");
       }
       else
       {
@@ -82,7 +82,7 @@ namespace DrasaNo.Class.Funciones.Productos
       electrondbEntities context;
       if (sesion.ServidorWeb)
       {
-        context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;");
+        context = new electrondbEntities(@"name=electrondbServidorWeb");
       }
       else
       {
@@ -111,7 +111,7 @@ namespace DrasaNo.Class.Funciones.Productos
         electrondbEntities context;
         if (sesion.ServidorWeb)
         {
-          context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;");
+          context = new electrondbEntities(@"name=electrondbServidorWeb");
         }
         else
         {
@@ -137,7 +137,7 @@ namespace DrasaNo.Class.Funciones.Productos
       electrondbEntities context;
       if (sesion.ServidorWeb)
       {
-        context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;");
+        context = new electrondbEntities(@"name=electrondbServidorWeb");
       }
       else
       {
@@ -161,7 +161,7 @@ namespace DrasaNo.Class.Funciones.Productos
       electrondbEntities context;
       if (sesion.ServidorWeb)
       {
-        context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;");
+        context = new electrondbEntities(@"name=electrondbServidorWeb");
       }
       else
       {
@@ -200,7 +200,7 @@ namespace DrasaNo.Class.Funciones.Productos
         electrondbEntities context;
         if (sesion.ServidorWeb)
         {
-          context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;");
+          context = new electrondbEntities(@"name=electrondbServidorWeb");
         }
         else
         {
@@ -237,7 +237,7 @@ namespace DrasaNo.Class.Funciones.Productos
       var sesion = Sesion.GetInstace;
       if (sesion.ServidorWeb)
       {
-        using (electrondbEntities context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;"))
+        using (electrondbEntities context = new electrondbEntities(@"name=electrondbServidorWeb"))
         {
           context.Connection.Open();
           using (var dbContextTransaction = context.Connection.BeginTransaction())
@@ -299,7 +299,7 @@ namespace DrasaNo.Class.Funciones.Productos
       electrondbEntities context;
       if (sesion.ServidorWeb)
       {
-        context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;");
+        context = new electrondbEntities(@"name=electrondbServidorWeb");
       }
       else
       {
@@ -326,7 +326,7 @@ namespace DrasaNo.Class.Funciones.Productos
 
       if (sesion.ServidorWeb)
       {
-        using (electrondbEntities context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;"))
+        using (electrondbEntities context = new electrondbEntities(@"name=electrondbServidorWeb"))
         {
           context.Connection.Open();
           using (var dbContextTransaction = context.Connection.BeginTransaction())
@@ -462,7 +462,7 @@ namespace DrasaNo.Class.Funciones.Productos
       electrondbEntities context;
       if (sesion.ServidorWeb)
       {
-        context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;");
+        context = new electrondbEntities(@"name=electrondbServidorWeb");
       }
       else
       {
@@ -490,7 +490,7 @@ namespace DrasaNo.Class.Funciones.Productos
       electrondbEntities context;
       if (sesion.ServidorWeb)
       {
-        context = new electrondbEntities(@"Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=usuario_remoto;Password=<PASSWORD>;");
+        context = new electrondbEntities(@"name=electrondbServidorWeb");
       }
       else
       {

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Web.Script.Serialization;
 using DrasaNo.Data;
 using DrasaNo.Class.Core;
 
@@ -36,7 +38,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
                 // class makes the same choice.
                 if (ses.ServidorWeb)
                 {
-                    Dat = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=<password>;");
+                    Dat = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -74,7 +76,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
 
             if (ses.ServidorWeb)
             {
-                Dat = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=<password>;");
+                Dat = new electrondbEntities("name=electrondbServidorWeb");
             }
             else
             {
@@ -97,7 +99,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
 
             if (ses.ServidorWeb)
             {
-                Dat = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=<password>;");
+                Dat = new electrondbEntities("name=electrondbServidorWeb");
             }
             else
             {
@@ -120,7 +122,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
 
             if (ses.ServidorWeb)
             {
-                Dat = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=<password>;");
+                Dat = new electrondbEntities("name=electrondbServidorWeb");
             }
             else
             {
@@ -191,7 +193,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
 
             if (ses.ServidorWeb)
             {
-                Dat = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=<password>;");
+                Dat = new electrondbEntities("name=electrondbServidorWeb");
             }
             else
             {
@@ -264,7 +266,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
             Sesion ses = Sesion.GetInstace;
             if (ses.ServidorWeb)
             {
-                using (var DB = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=<password>;"))
+                using (var DB = new electrondbEntities("name=electrondbServidorWeb"))
                 {
                     // Opening the connection and beginning the transaction before SaveChanges
                     // makes the insert part of this transaction, so it takes effect only at
@@ -365,7 +367,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
             Sesion ses = Sesion.GetInstace;
             if (ses.ServidorWeb)
             {
-                using (var DB = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=app_user;Password=<password>;"))
+                using (var DB = new electrondbEntities("name=electrondbServidorWeb"))
                 {
                     // The connection is opened and the transaction begun on it before any query,
                     // so the lookup and SaveChanges run on the same connection inside the same
@@ -441,6 +443,16 @@ namespace DrasaNo.Class.Funciones.Proveedores
             // from the exception.
             return true;
 
+        }
+
+        /// <summary>
+        /// Reads a grid row turned into a JSON object, such as {"Id":"5","Nombre":"Norte"}, and
+        /// returns its values in the order they appear, so element 0 is the row's id.
+        /// </summary>
+        public static List<string> LeerProveedorJson(string json)
+        {
+            Dictionary<string, object> fila = new JavaScriptSerializer().Deserialize<Dictionary<string, object>>(json);
+            return fila.Values.Select(valor => Convert.ToString(valor)).ToList();
         }
         #endregion
     }

@@ -29,7 +29,7 @@ namespace DrasaNo.Class.Funciones.Ubicacion{
                 // context's default configured connection is used.
                 if (sesion.ServidorWeb)
                 {
-                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=appuser;Password=DB_PASSWORD_PLACEHOLDER;");
+                    context = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -106,7 +106,7 @@ namespace DrasaNo.Class.Funciones.Ubicacion{
             {
                 if (sesion.ServidorWeb)
                 {
-                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=appuser;Password=DB_PASSWORD_PLACEHOLDER;");
+                    context = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -134,7 +134,7 @@ namespace DrasaNo.Class.Funciones.Ubicacion{
             
             if (sesion.ServidorWeb)
             {
-                context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=appuser;Password=DB_PASSWORD_PLACEHOLDER;");
+                context = new electrondbEntities("name=electrondbServidorWeb");
             }
             else
             {
@@ -153,7 +153,7 @@ namespace DrasaNo.Class.Funciones.Ubicacion{
             List<string> result;
             if (sesion.ServidorWeb)
             {
-                context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=appuser;Password=DB_PASSWORD_PLACEHOLDER;");
+                context = new electrondbEntities("name=electrondbServidorWeb");
             }
             else
             {
@@ -179,7 +179,7 @@ namespace DrasaNo.Class.Funciones.Ubicacion{
 
                 if (sesion.ServidorWeb)
                 {
-                    context = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=appuser;Password=DB_PASSWORD_PLACEHOLDER;");
+                    context = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {

@@ -66,7 +66,7 @@ namespace DrasaNo.Class.Funciones.Usuarios
                // ServidorWeb picks the remote server; otherwise the default connection is used.
                // The choice is read on every call, so a session change applies to the next lookup.
                int countUsu = Sesion.GetInstace.ServidorWeb ?
-                              new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=<db-user>;Password=<db-password>;").Usuario.Where(usu => usu.Rut == rut).Select(usu => usu.UsuarioId).Count()
+                              new electrondbEntities("name=electrondbServidorWeb").Usuario.Where(usu => usu.Rut == rut).Select(usu => usu.UsuarioId).Count()
                               : new electrondbEntities().Usuario.Where(usu => usu.Rut == rut).Select(usu => usu.UsuarioId).Count(); ;
                if (countUsu != 0)
                {
@@ -90,7 +90,7 @@ namespace DrasaNo.Class.Funciones.Usuarios
                throw new Exception("Usuario erroneo.");
 
            electrondbEntities entity = Sesion.GetInstace.ServidorWeb ?
-                                       new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=<db-user>;Password=<db-password>;")
+                                       new electrondbEntities("name=electrondbServidorWeb")
                                        : new electrondbEntities();
            // Unlike ExisteUsuario, dots are not stripped here, so a dotted rut can be reported as
            // existing yet return null from this lookup.
@@ -102,7 +102,7 @@ namespace DrasaNo.Class.Funciones.Usuarios
        public static Data.Usuario getUsuario(int idUsuario)
        {
            electrondbEntities entity = Sesion.GetInstace.ServidorWeb ?
-                                       new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=<db-user>;Password=<db-password>;")
+                                       new electrondbEntities("name=electrondbServidorWeb")
                                        : new electrondbEntities();
            // Returns null when no user has this id.
            Data.Usuario usuario = entity.Usuario.Where(u => u.UsuarioId == idUsuario).FirstOrDefault();
