@@ -84,7 +84,7 @@ namespace CentroVentas
                 // context's configured default connection is used.
                 if (sesion.ServidorWeb)
                 {
-                    conn = new electrondbEntities("Data Source=203.0.113.10, 1533;Initial Catalog=electrondb;User Id=DB_USER;Password=DB_PASSWORD;");
+                    conn = new electrondbEntities("name=electrondbServidorWeb");
                 }
                 else
                 {
@@ -192,7 +192,7 @@ namespace CentroVentas
 
         private void BtnCompras_Click(object sender, RoutedEventArgs e)
         {
-
+            ContentFrame.Navigate(new CentroVentas.Forms.Compras.FrmListarCompras(string.Empty));
         }
 
         private void btnAddCategorias_Click(object sender, RoutedEventArgs e)

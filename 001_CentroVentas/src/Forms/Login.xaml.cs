@@ -8,7 +8,6 @@ using System.Windows.Navigation;
 using DrasaNo.Class.Core;
 using System.Windows.Controls.Primitives;
 using DrasaNo.Class.Seguridad;
-using DrasaNo.Class.Funciones.Configuracion;
 using DrasaNo.Class.Funciones.Utiles;
 using DrasaNo.Class.Funciones.Usuarios;
 using System.ComponentModel;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using DrasaNo.Class.Funciones.Compras;
@@ -25,7 +26,18 @@ namespace CentroVentas.Forms.Compras
 
         private void ConfirmarCompra_Click(object sender, RoutedEventArgs e)
         {
+            // The row reads as { CompraId = 7, Orden = 00000006, ... } and is turned into JSON the
+            // same way FrmProveedorListar reads its rows; the second field is the order code.
+            string objeto_fila = Grilla.Items.GetItemAt(Grilla.SelectedIndex).ToString();
+            objeto_fila = objeto_fila.Replace(", ", "\",\"");
+            objeto_fila = objeto_fila.Replace("{ ", "{\"");
+            objeto_fila = objeto_fila.Replace(" = ", "\":\"");
+            objeto_fila = objeto_fila.Replace(" }", "\"}");
+            List<string> fila = DrasaNo.Class.Funciones.Proveedores.Proveedor.LeerProveedorJson(objeto_fila);
 
+            DrasaNo.Class.Funciones.Compras.Compras.ConfirmarCompra(fila[1]);
+
+            Grilla.DataContext = DrasaNo.Class.Funciones.Compras.Compras.GetComprasList(txtBuscar.Text, !Convert.ToBoolean(chkVisible.IsChecked));
         }
 
         private void CancelarCompra_Click(object sender, RoutedEventArgs e)
