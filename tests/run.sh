@@ -24,7 +24,11 @@ start() { # port folder
 start 1433 principal
 start 1434 servidorweb
 
-XUNIT=$(find ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 -name xunit.console.exe | head -1)
+# The earlier version finds its report (Model/Reportes) and writes its logs in Application.StartupPath, which under
+# the runner is the runner's folder: run a copy of it beside the data.
+cp -r ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 "$DATA/xunit"
+cp -r tests/CentroVentas.Tests/bin/Debug/net48/Model "$DATA/xunit/"
+XUNIT="$DATA/xunit/xunit.console.exe"
 export MONO_IOMAP=all
 xvfb-run -a mono "$XUNIT" \
   tests/DrasaNo.Tests/bin/Debug/net48/DrasaNo.Tests.dll \

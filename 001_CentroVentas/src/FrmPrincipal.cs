@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using CentroVentas.Clases;
-using CentroVentas.Clases.Funciones.Usuarios;
 using CentroVentas.Clases.Utiles;
 using CentroVentas.Core;
 using CentroVentas.Funciones.Administracion;
@@ -434,7 +433,7 @@ namespace CentroVentas
 
         private void SplashScreen()
         {
-            Application.Run(new SplashScreen());
+            Application.Run(new CentroVentas.Core.SplashScreen());
         }
 
         private void Barra_Salir_Click(object sender, EventArgs e)
@@ -551,7 +550,7 @@ namespace CentroVentas
                     return;
                 }
             }
-            FunVentasCrear frmConfigurar = new FunVentasCrear(IdUsuario);
+            FrmVenta frmConfigurar = new FrmVenta(IdUsuario);
             frmConfigurar.MdiParent = this;
             frmConfigurar.Show();
         }
@@ -590,13 +589,13 @@ namespace CentroVentas
         {
             foreach (Form frmInstance in MdiChildren)
             {
-                if (frmInstance.Name == "FrmCompra")
+                if (frmInstance.Name == "FunComprasCrear")
                 {
                     frmInstance.Activate();
                     return;
                 }
             }
-            FrmCompra frmConfigurar = new FrmCompra(IdUsuario);
+            FunComprasCrear frmConfigurar = new FunComprasCrear(IdUsuario);
             frmConfigurar.MdiParent = this;
             frmConfigurar.Show();
         }

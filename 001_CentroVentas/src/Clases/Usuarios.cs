@@ -543,14 +543,13 @@ namespace CentroVentas.Clases
             DataBase bd = new DataBase();
             DataSet data = new DataSet();
             // The trailing space lets the optional filter be appended directly.
-            string consulta = "SELECT usuario.id AS 'ID', usuario.rut AS 'RUT',usuario.nombreReal AS 'NOMBRE', tipousuario.descripcion AS 'TIPO USUARIO',usuario.email AS 'EMAIL', estado.descripcion AS 'ESTADO' FROM estado,usuario,tipousuario WHERE usuario.tipousuario = tipousuario.id ";
+            string consulta = "SELECT usuario.id AS 'ID', usuario.rut AS 'RUT',usuario.nombreReal AS 'NOMBRE', tipousuario.descripcion AS 'TIPO USUARIO',usuario.email AS 'EMAIL', estado.descripcion AS 'ESTADO' FROM estado,usuario,tipousuario WHERE usuario.tipousuario = tipousuario.id AND usuario.activo = estado.id ";
             try
             {
-                // The join to estado and the activo = 1 filter are both added only when active
-                // users are requested.
+                // The activo = 1 filter is added only when active users are requested.
                 if (VerSoloActivos)
                 {
-                    consulta += "AND usuario.activo = estado.id AND usuario.activo = 1 ";
+                    consulta += "AND usuario.activo = 1 ";
                 }
                 bd.dadap.SelectCommand = new SqlCommand(consulta, bd.Conn);
                 bd.dadap.Fill(data, "usuarios");

@@ -352,15 +352,16 @@ namespace CentroVentas.Clases.Funciones
             try
             {
                 DataSet compra = new DataSet();
+                // Orden runs its own query on the shared adapter, so it is read once before the
+                // commands are built.
+                string orden = Orden;
                 //Datos de compra
                 db.dadap.SelectCommand = new SqlCommand("SELECT compra.orden AS 'Orden',proveedor.rut AS 'RutProveedor',proveedor.nombre AS 'NomProveedor',proveedor.direccion1 AS 'DirProveedor', compra.comentarios AS 'Comentarios',compra.fechapedido AS 'FechaCompra' FROM compra,proveedor WHERE compra.orden = @orden AND compra.proveedor = proveedor.id", db.Conn);
-                // Orden runs its own query each time it is read, so this method makes two extra
-                // trips to the database to build both tables.
-                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@orden", System.Data.SqlDbType.VarChar)).Value = Orden;
+                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@orden", System.Data.SqlDbType.VarChar)).Value = orden;
                 db.dadap.Fill(compra, "Compra");
                 //Datos del Producto.
                 db.dadap.SelectCommand = new SqlCommand("SELECT producto.descripcion AS 'Descripcion', precio.costo AS 'Costo',precio.cantidad AS 'Cantidad' FROM precio,producto,detallecompra,compra WHERE precio.producto = producto.id AND producto.id = precio.producto AND precio.id = detallecompra.idprecio AND detallecompra.idcompra = compra.id AND compra.orden = @orden", db.Conn);
-                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@orden", System.Data.SqlDbType.VarChar)).Value = Orden;
+                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@orden", System.Data.SqlDbType.VarChar)).Value = orden;
                 db.dadap.Fill(compra, "Detalle");
 
                 return compra;

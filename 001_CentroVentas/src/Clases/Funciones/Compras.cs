@@ -88,12 +88,12 @@ namespace CentroVentas.Clases.Funciones
                     // The detail rows need the header id, so they are inserted only after the
                     // header. No transaction is used, so a failure here leaves the header and
                     // earlier lines in place.
-                    foreach (DataRow dr in productos.Tables["DetalleCompra"].Rows)
+                    foreach (DataRow dr in productos.Tables["Productos"].Rows)
                     {
                         //Agregar producto
                         db.dadap.InsertCommand = new SqlCommand(@"INSERT INTO detallecompra VALUES(@idcompra,@idprecio);", db.Conn);
                         db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@idcompra", SqlDbType.Int)).Value = id;
-                        // The table must be named DetalleCompra and have an IdPrecio column, or
+                        // The table must be named Productos and have an IdPrecio column, or
                         // this throws and the whole call returns 0.
                         db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@idprecio", SqlDbType.Int)).Value = dr["IdPrecio"];
                         db.dadap.InsertCommand.ExecuteNonQuery();

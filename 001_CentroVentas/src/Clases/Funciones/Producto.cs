@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
+using DrasaNo.Class.Core;
 
 namespace CentroVentas.Clases.Funciones {
     class Producto {

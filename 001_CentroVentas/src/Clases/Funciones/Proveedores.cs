@@ -98,10 +98,12 @@ namespace CentroVentas.Clases.Funciones
                 {
                     // The UPDATE runs as soon as the property is assigned. The backing field is
                     // only updated after ExecuteNonQuery returns without error.
+                    bd.conectar();
                     bd.dadap.UpdateCommand = new SqlCommand("UPDATE proveedor SET nombre = @value WHERE id = @id", bd.Conn);
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@value", SqlDbType.VarChar)).Value = value;
                     bd.dadap.UpdateCommand.ExecuteNonQuery();
+                    bd.desconectar();
                     _nombre = value;
                 }
                 catch (Exception ex)
@@ -135,10 +137,12 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
+                    bd.conectar();
                     bd.dadap.UpdateCommand = new SqlCommand("UPDATE proveedor SET giro = @value WHERE id = @id", bd.Conn);
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@value", SqlDbType.VarChar)).Value = value;
                     bd.dadap.UpdateCommand.ExecuteNonQuery();
+                    bd.desconectar();
                     _giro = value;
                 }
                 catch (Exception ex)
@@ -217,10 +221,12 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
+                    bd.conectar();
                     bd.dadap.UpdateCommand = new SqlCommand("UPDATE proveedor SET vendedor = @value WHERE id = @id", bd.Conn);
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@value", SqlDbType.VarChar)).Value = value;
                     bd.dadap.UpdateCommand.ExecuteNonQuery();
+                    bd.desconectar();
                     _contacto = value;
                 }
                 catch (Exception ex)
@@ -253,10 +259,12 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
+                    bd.conectar();
                     bd.dadap.UpdateCommand = new SqlCommand("UPDATE proveedor SET telefono = @value WHERE id = @id", bd.Conn);
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id",SqlDbType.Int)).Value = _id;
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@value", SqlDbType.VarChar)).Value = value;
                     bd.dadap.UpdateCommand.ExecuteNonQuery();
+                    bd.desconectar();
                     _telefono = value;
                 }
                 catch (Exception ex)
@@ -288,10 +296,12 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
+                    bd.conectar();
                     bd.dadap.UpdateCommand = new SqlCommand("UPDATE proveedor SET direccion1 = @value WHERE id = @id", bd.Conn);
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@value", SqlDbType.VarChar)).Value = value;
                     bd.dadap.UpdateCommand.ExecuteNonQuery();
+                    bd.desconectar();
                     _dir1 = value;
                 }
                 catch (Exception ex)
@@ -323,10 +333,12 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
+                    bd.conectar();
                     bd.dadap.UpdateCommand = new SqlCommand("UPDATE proveedor SET direccion2 = @value WHERE id = @id", bd.Conn);
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@value", SqlDbType.VarChar)).Value = value;
                     bd.dadap.UpdateCommand.ExecuteNonQuery();
+                    bd.desconectar();
                     _dir2 = value;
                 }
                 catch (Exception ex)
@@ -358,10 +370,12 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
+                    bd.conectar();
                     bd.dadap.UpdateCommand = new SqlCommand("UPDATE proveedor SET email = @value WHERE id = @id", bd.Conn);
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@value", SqlDbType.VarChar)).Value = value;
                     bd.dadap.UpdateCommand.ExecuteNonQuery();
+                    bd.desconectar();
                     _email = value;
                 }
                 catch (Exception ex)
@@ -477,6 +491,18 @@ namespace CentroVentas.Clases.Funciones
             dt.dadap.SelectCommand.Parameters.Add(new SqlParameter("@busqueda", SqlDbType.VarChar)).Value = busqueda ?? "";
             dt.dadap.Fill(dts, "proveedores");
          
+            return dts;
+        }
+
+        /// <summary>
+        /// Returns the "comunas" table (id, nombre) for the commune picker.
+        /// </summary>
+        public static DataSet GetComunas()
+        {
+            DataBase dt = new DataBase();
+            DataSet dts = new DataSet();
+            dt.dadap.SelectCommand = new SqlCommand("SELECT comuna.id, comuna.nombre FROM comuna ORDER BY comuna.nombre", dt.Conn);
+            dt.dadap.Fill(dts, "comunas");
             return dts;
         }
 

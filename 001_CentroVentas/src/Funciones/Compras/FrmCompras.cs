@@ -26,7 +26,7 @@ namespace CentroVentas.Funciones.Compras
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            var com = new FrmCompra(IdUsuario);
+            var com = new FunComprasCrear(IdUsuario);
             if (com.ShowDialog() == DialogResult.OK)
             {
                 RecargarGrilla();

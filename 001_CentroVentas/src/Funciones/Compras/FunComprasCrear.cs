@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using CentroVentas.Clases;
 using CentroVentas.Clases.Utiles;
 using CentroVentas.Funciones.Productos;
+using DrasaNo.Class.Core;
 
 namespace CentroVentas.Funciones.Compras
 {

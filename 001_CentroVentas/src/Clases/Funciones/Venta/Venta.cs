@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
-using CentroVentas.Clases.Funciones.Productos;
 
 namespace CentroVentas.Clases.Funciones.Venta
 {
