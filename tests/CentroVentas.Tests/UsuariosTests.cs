@@ -92,6 +92,8 @@ namespace CentroVentas.Tests
                 Ventanas.Ejecutar(() => Ventanas.Control<Button>(frm, "btnDesactivar").PerformClick());
                 Assert.False(usuario.Activo);
                 Assert.DoesNotContain(dgv.Rows.Cast<DataGridViewRow>(), r => r.Cells["RUT"].Value.ToString() == rut);
+                Ventanas.Control<CheckBox>(frm, "chkSoloActivos").Checked = false;
+                Assert.Equal("INACTIVO", dgv.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["RUT"].Value.ToString() == rut).Cells["ESTADO"].Value);
             }
         }
     }

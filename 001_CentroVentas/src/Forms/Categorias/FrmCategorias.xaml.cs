@@ -132,7 +132,7 @@ namespace CentroVentas.Forms.Categorias
                 class_split = class_split.Replace(" = ", "\":\"");
                 class_split = class_split.Replace(" }", "\"}");
 
-                List<string> info = Proveedor.LeerProveedorJson(class_split);
+                List<string> info = DrasaNo.Class.Funciones.Proveedores.Proveedor.LeerProveedorJson(class_split);
                 // Takes the first value read, which is the Id because IdCategoria is the first
                 // member of the row object.
                 _item = Convert.ToInt32(info[0].ToString());

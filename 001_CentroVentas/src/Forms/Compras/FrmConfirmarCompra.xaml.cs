@@ -43,12 +43,12 @@ namespace CentroVentas.Forms.Compras
                         txtRutProveedor.Text = compras.Proveedor1.Rut.ToString();
                         txtNombreProveedor.Text = compras.Proveedor1.Nombre;
                         txtDireccionProveedor.Text = compras.Proveedor1.Direccion1 + " " + compras.Proveedor1.Direccion2 + ", " + compras.Proveedor1.Comuna1.NombreComuna;
-                        txtContactoProveedor.Text = compras.Proveedor1.Rut.ToString();
-                        txtTelefonoProveedor.Text = compras.Proveedor1.Rut.ToString();
-                        txtGiroProveedor.Text = compras.Proveedor1.Rut.ToString();
-                        txtCorreoProveedor.Text = compras.Proveedor1.Rut.ToString();
-                        txtWebProveedor.Text = compras.Proveedor1.Rut.ToString();
-                        txtCatalogoProveedor.Text = compras.Proveedor1.Rut.ToString();
+                        txtContactoProveedor.Text = compras.Proveedor1.Vendedor;
+                        txtTelefonoProveedor.Text = compras.Proveedor1.Telefono;
+                        txtGiroProveedor.Text = compras.Proveedor1.Giro;
+                        txtCorreoProveedor.Text = compras.Proveedor1.Email;
+                        txtWebProveedor.Text = compras.Proveedor1.Web;
+                        txtCatalogoProveedor.Text = compras.Proveedor1.Catalogo;
 
                         // DataGrid binds ItemsSource="{Binding}", so setting DataContext is what
                         // fills the detail lines.

@@ -256,7 +256,7 @@ namespace CentroVentas.Forms.Proveedor
                             AdditionalDetailsText = Opt
                         };
                         CustomDialogResults result = dialog.Show();
-                        if (result == CustomDialogResults.No)
+                        if (result == CustomDialogResults.Yes)
                         {
                             try
                             {
