@@ -10,8 +10,6 @@ namespace SqlServerStub;
 
 static class Program
 {
-    public static bool Verbose;
-
     static int Main(string[] args)
     {
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
@@ -31,8 +29,7 @@ static class Program
                 if (eq <= 0) { Console.Error.WriteLine("--catalog expects NAME=PATH/TO/schema.sql"); return 2; }
                 catalogs.Add((v[..eq], v[(eq + 1)..]));
             }
-            else if (a == "--verbose") Verbose = true;
-            else { Console.Error.WriteLine("usage: SqlServer [--port N] [--data DIR] [--catalog NAME=schema.sql]... [--verbose]"); return 2; }
+            else { Console.Error.WriteLine("usage: SqlServer [--port N] [--data DIR] [--catalog NAME=schema.sql]..."); return 2; }
         }
         Directory.CreateDirectory(data);
         var server = new Server(Path.GetFullPath(data));
@@ -93,29 +90,16 @@ sealed class Server
         lock (catalogs) catalogs[name] = new Catalog { Name = name, File = file };
     }
 
-    /// <summary>Finds a catalog by name (case-insensitive); also picks up .db files that appear in the data folder.</summary>
+    /// <summary>Finds a catalog by name (case-insensitive).</summary>
     public Catalog Find(string name)
     {
         if (string.IsNullOrEmpty(name) || name.Equals("master", StringComparison.OrdinalIgnoreCase)) return Master;
-        lock (catalogs)
-        {
-            if (catalogs.TryGetValue(name, out var c)) return c;
-            foreach (var f in Directory.GetFiles(DataDir, "*.db"))
-                if (Path.GetFileNameWithoutExtension(f).Equals(name, StringComparison.OrdinalIgnoreCase))
-                    return catalogs[name] = new Catalog { Name = Path.GetFileNameWithoutExtension(f), File = f };
-        }
-        return null;
+        lock (catalogs) return catalogs.TryGetValue(name, out var c) ? c : null;
     }
 
     public List<string> Names()
     {
-        var names = new List<string> { "master" };
-        lock (catalogs)
-        {
-            foreach (var f in Directory.GetFiles(DataDir, "*.db")) Find(Path.GetFileNameWithoutExtension(f));
-            names.AddRange(catalogs.Values.Select(c => c.Name).OrderBy(n => n, StringComparer.OrdinalIgnoreCase));
-        }
-        return names;
+        lock (catalogs) return new[] { "master" }.Concat(catalogs.Keys.OrderBy(n => n, StringComparer.OrdinalIgnoreCase)).ToList();
     }
 }
 
@@ -142,7 +126,7 @@ sealed class Catalog
     public void Load(SqliteConnection db)
     {
         var tables = new Dictionary<string, TableInfo>(StringComparer.OrdinalIgnoreCase);
-        var names = Query(db, "SELECT name FROM sqlite_master WHERE type IN ('table','view') AND name NOT LIKE 'sqlite!_%' ESCAPE '!' AND name <> '__tsql_identity'");
+        var names = Query(db, "SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite!_%' ESCAPE '!' AND name <> '__tsql_identity'");
         foreach (var row in names)
         {
             var t = new TableInfo { Name = (string)row[0] };

@@ -19,12 +19,10 @@ sealed class Session : IDisposable
     SqliteConnection db;
     public Catalog Cat;
     public readonly Ctx Ctx = new();
-    public readonly string LoginDb;
     public bool InTx;
     long txId;
-    bool noCount;
 
-    public Session(Server srv, Catalog cat) { this.srv = srv; Open(cat); LoginDb = cat.Name; }
+    public Session(Server srv, Catalog cat) { this.srv = srv; Open(cat); }
 
     public void Dispose() { try { if (InTx && !Autocommit) NonQuery("ROLLBACK"); } catch { } db?.Dispose(); db = null; }
 
@@ -32,13 +30,13 @@ sealed class Session : IDisposable
 
     void Open(Catalog cat)
     {
-        if (InTx) { if (!Autocommit) NonQuery("ROLLBACK"); InTx = false; }
-        db?.Dispose();
         if (cat.IsMaster)
         {
+            // master holds sys.databases, whose names ObjectContext.DatabaseExists reads
             db = new SqliteConnection("Data Source=:memory:;Pooling=False");
             db.Open();
-            NonQuery(SysTables(""));
+            NonQuery("CREATE TABLE sys_databases (name nvarchar(128) COLLATE NOCASE);\n"
+                     + string.Concat(srv.Names().Select(n => $"INSERT INTO sys_databases VALUES ({Sql.Lit(n)});\n")));
             cat.Load(db);
         }
         else
@@ -46,26 +44,10 @@ sealed class Session : IDisposable
             db = new SqliteConnection($"Data Source={cat.File};Mode=ReadWrite;Pooling=False");
             db.Open();
             raw.sqlite3_busy_timeout(db.Handle, 20000);
-            NonQuery("PRAGMA foreign_keys=ON;\n" + SysTables("TEMP "));
+            NonQuery("PRAGMA foreign_keys=ON");
             if (cat.Tables == null) cat.Load(db);
         }
         Cat = cat;
-    }
-
-    /// <summary>master's sys.databases and sysdatabases (TEMP tables in the other catalogs, for master.dbo.sysdatabases).</summary>
-    string SysTables(string temp)
-    {
-        var sb = new StringBuilder(
-            $"CREATE {temp}TABLE sys_databases (name nvarchar(128) COLLATE NOCASE, database_id int, create_date datetime, state int, collation_name nvarchar(128));\n" +
-            $"CREATE {temp}TABLE sysdatabases (name nvarchar(128) COLLATE NOCASE, dbid smallint, crdate datetime, cmptlevel tinyint, filename nvarchar(260));\n");
-        var names = srv.Names();
-        for (int i = 0; i < names.Count; i++)
-        {
-            string n = Sql.Lit(names[i]), f = Sql.Lit(srv.Find(names[i])?.File ?? "");
-            sb.Append($"INSERT INTO sys_databases VALUES ({n}, {i + 1}, '2010-04-02 17:35:08.970', 0, 'SQL_Latin1_General_CP1_CI_AS');\n");
-            sb.Append($"INSERT INTO sysdatabases VALUES ({n}, {i + 1}, '2010-04-02 17:35:08.970', 100, {f});\n");
-        }
-        return sb.ToString();
     }
 
     void NonQuery(string sql)
@@ -80,9 +62,6 @@ sealed class Session : IDisposable
     public void Reset(bool keepTx, Tw tw)
     {
         if (InTx && !keepTx) { if (!Autocommit) NonQuery("ROLLBACK"); InTx = false; }
-        noCount = false;
-        Ctx.LastIdentity = null;
-        if (!Cat.Name.Equals(LoginDb, StringComparison.OrdinalIgnoreCase) && srv.Find(LoginDb) is { } c) Open(c);
         tw.EnvChangeBytes(18, Array.Empty<byte>(), Array.Empty<byte>());
     }
 
@@ -149,35 +128,7 @@ sealed class Session : IDisposable
     void RunOne(List<Tok> toks, List<Param> ps, Tw tw, byte done)
     {
         Ctx.Cat = Cat;
-        Ctx.InTx = InTx;
-        Ctx.DbName = Cat.Name;
-        var st = Sql.Translate(toks, Ctx);
-        if (Program.Verbose) Console.Error.WriteLine($"[{Cat.Name}] {st.Kind}: {st.Sql}");
-        switch (st.Kind)
-        {
-            case "SET":
-                if (st.Arg == "ON") noCount = true; else if (st.Arg == "OFF") noCount = false;
-                tw.Done(done, MORE, 0, 0);
-                return;
-            case "BEGINTX": Begin(tw); tw.Done(done, MORE, 0, 0); return;
-            case "COMMITTX": Commit(tw); tw.Done(done, MORE, 0, 0); return;
-            case "ROLLBACKTX": Rollback(tw); tw.Done(done, MORE, 0, 0); return;
-            case "USE":
-                {
-                    var cat = srv.Find(st.Arg) ?? throw new SqlError(911, $"Database '{st.Arg}' does not exist. Make sure that the name is entered correctly.");
-                    string old = Cat.Name;
-                    Open(cat);
-                    tw.EnvChange(1, cat.Name, old);
-                    tw.Done(done, MORE, 0, 0);
-                    return;
-                }
-            case "DDL":
-                if (!string.IsNullOrWhiteSpace(st.Sql)) NonQuery(st.Sql);
-                Cat.Load(db);
-                tw.Done(done, MORE, 0, 0);
-                return;
-        }
-        Run(st, ps, tw, done);
+        Run(Sql.Translate(toks, Ctx), ps, tw, done);
     }
 
     void Run(Stmt st, List<Param> ps, Tw tw, byte done)
@@ -227,14 +178,14 @@ sealed class Session : IDisposable
                 rows.Add(row);
             }
             if (rc != raw.SQLITE_DONE) throw Errors.FromSqlite(raw.sqlite3_errmsg(h).utf8_to_string());
-            int cmd = st.Kind switch { "SELECT" => 0xC1, "INSERT" => 0xC3, "DELETE" => 0xC4, "UPDATE" => 0xC5, _ => 0 };
+            int cmd = st.Kind switch { "SELECT" => 0xC1, "INSERT" => 0xC3, _ => 0xC5 };
             if (n == 0)
             {
                 long changes = raw.sqlite3_changes(h);
                 if (st.Kind == "INSERT" && changes > 0 && Cat.Table(st.Table)?.HasIdentity == true)
-                    Ctx.ScopeIdentity = Ctx.LastIdentity = raw.sqlite3_last_insert_rowid(h);
+                    Ctx.ScopeIdentity = raw.sqlite3_last_insert_rowid(h);
                 Ctx.LastRows = changes;
-                tw.Done(done, MORE | (noCount ? 0 : COUNT), cmd, changes);
+                tw.Done(done, MORE | COUNT, cmd, changes);
                 return;
             }
             var types = new ColType[n];

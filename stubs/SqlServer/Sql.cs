@@ -60,13 +60,6 @@ static class Lexer
             if (c == '\'') { r.Add(new Tok(K.Str, Quoted(s, ref i, '\''))); continue; }
             if (c == '[') { r.Add(new Tok(K.Ident, Quoted(s, ref i, ']'))); continue; }
             if (c == '"') { r.Add(new Tok(K.Ident, Quoted(s, ref i, '"'))); continue; }
-            if (c == '0' && (d == 'x' || d == 'X'))
-            {
-                int j = i + 2;
-                while (j < n && Uri.IsHexDigit(s[j])) j++;
-                r.Add(Tok.Raw("x'" + s[(i + 2)..j] + (((j - i) % 2 == 1) ? "0" : "") + "'"));
-                i = j; continue;
-            }
             if (char.IsDigit(c) || (c == '.' && char.IsDigit(d)))
             {
                 int j = i;
@@ -128,17 +121,15 @@ sealed class Ctx
 {
     public Catalog Cat;
     public Dictionary<string, (int Index, string Type)> Params;
-    public object ScopeIdentity, LastIdentity;
+    public object ScopeIdentity;
     public long LastRows;
-    public bool InTx;
-    public string DbName = "master";
     public string ParamType(string name) => Params != null && Params.TryGetValue(name, out var p) ? p.Type : null;
 }
 
 /// <summary>A translated statement: what to do, the SQLite text, and type hints for its result columns.</summary>
 sealed class Stmt
 {
-    public string Kind, Sql, Table, Arg;
+    public string Kind, Sql, Table;
     public List<(string Name, string Type)> Hints;
     public bool Star;
 }
@@ -193,14 +184,8 @@ static partial class Sql
 
     public static List<Tok> Range(List<Tok> t, (int A, int B) r) => t.GetRange(r.A, r.B - r.A + 1);
     public static string Join(IEnumerable<Tok> t) => string.Join(" ", t);
-    static List<Tok> R(params object[] parts)
-    {
-        var r = new List<Tok>();
-        foreach (var p in parts) if (p is string s) r.Add(Tok.Raw(s)); else r.AddRange((List<Tok>)p);
-        return r;
-    }
 
-    /// <summary>Splits a batch into statements (semicolons, or a statement keyword at depth 0).</summary>
+    /// <summary>Splits a batch into statements (semicolons, or SELECT at depth 0 as in EF's insert-then-select).</summary>
     public static List<List<Tok>> Split(List<Tok> toks)
     {
         var res = new List<List<Tok>>();
@@ -209,7 +194,7 @@ static partial class Sql
         foreach (var t in toks)
         {
             if (t.K == K.Semi && depth == 0) { if (cur.Count > 0) res.Add(cur); cur = new(); continue; }
-            if (depth == 0 && cur.Count > 0 && t.K == K.Word && StartsStatement(cur, t)) { res.Add(cur); cur = new(); }
+            if (depth == 0 && cur.Count > 0 && t.Is("SELECT")) { res.Add(cur); cur = new(); }
             if (t.K == K.LP) depth++;
             else if (t.K == K.RP) depth--;
             cur.Add(t);
@@ -218,44 +203,15 @@ static partial class Sql
         return res;
     }
 
-    static bool StartsStatement(List<Tok> cur, Tok t)
-    {
-        var first = cur[0];
-        var prev = cur[^1];
-        switch (t.V.ToUpperInvariant())
-        {
-            case "SELECT":
-                if (prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.Is("AS")) return false;
-                if (first.Is("INSERT") && !cur.Exists(x => x.Is("VALUES"))) return false;
-                return true;
-            case "INSERT": case "UPDATE": case "DELETE":
-                return !(prev.Is("ON") && (first.Is("CREATE") || first.Is("ALTER"))) && !first.Is("GRANT");
-            case "SET":
-                return !first.Is("UPDATE") && !prev.Is("DELETE") && !prev.Is("UPDATE");
-            case "CREATE": case "ALTER": case "DROP":
-                return !first.Is("ALTER");
-            case "USE": case "DECLARE": case "BEGIN": case "COMMIT": case "ROLLBACK": case "EXEC": case "EXECUTE":
-            case "PRINT": case "TRUNCATE": case "IF": case "GRANT": case "GO":
-                return true;
-        }
-        return false;
-    }
-
-    /// <summary>Drops schema and catalog prefixes (dbo., db.dbo., db..) and maps sys.x to sys_x.</summary>
+    /// <summary>Drops the dbo. prefix and maps sys.databases to sys_databases.</summary>
     public static void Normalize(List<Tok> t)
     {
         for (int i = 0; i < t.Count; i++)
         {
-            if (!t[i].IsName || (i > 0 && t[i - 1].K == K.Dot)) continue;
-            if (i + 3 < t.Count && t[i + 1].K == K.Dot && t[i + 2].K == K.Dot && t[i + 3].IsName) { t.RemoveRange(i, 3); continue; }
-            if (i + 4 < t.Count && t[i + 1].K == K.Dot && t[i + 2].IsName && t[i + 2].V.Equals("dbo", StringComparison.OrdinalIgnoreCase) && t[i + 3].K == K.Dot && t[i + 4].IsName)
-            { t.RemoveRange(i, 4); continue; }
-            if (i + 2 < t.Count && t[i + 1].K == K.Dot && t[i + 2].IsName)
-            {
-                string q = t[i].V.ToLowerInvariant();
-                if (q == "dbo") t.RemoveRange(i, 2);
-                else if (q is "sys" or "information_schema") { var name = q + "_" + t[i + 2].V.ToLowerInvariant(); t.RemoveRange(i, 3); t.Insert(i, new Tok(K.Ident, name)); }
-            }
+            if (!t[i].IsName || (i > 0 && t[i - 1].K == K.Dot) || i + 2 >= t.Count || t[i + 1].K != K.Dot || !t[i + 2].IsName) continue;
+            string q = t[i].V.ToLowerInvariant();
+            if (q == "dbo") t.RemoveRange(i, 2);
+            else if (q == "sys") { var name = "sys_" + t[i + 2].V.ToLowerInvariant(); t.RemoveRange(i, 3); t.Insert(i, new Tok(K.Ident, name)); }
         }
     }
 
@@ -263,55 +219,7 @@ static partial class Sql
     {
         Normalize(t);
         var st = new Stmt { Kind = t[0].K == K.Word ? t[0].V.ToUpperInvariant() : "?" };
-        bool Next(string w) => t.Count > 1 && t[1].Is(w);
-        switch (st.Kind)
-        {
-            case "SET":
-                if (Next("NOCOUNT") && t.Count > 2) st.Arg = t[2].V.ToUpperInvariant();
-                return st;
-            case "PRINT": case "SAVE": st.Kind = "SET"; return st;
-            case "BEGIN":
-                if (Next("TRAN") || Next("TRANSACTION")) { st.Kind = "BEGINTX"; return st; }
-                break;
-            case "COMMIT": st.Kind = "COMMITTX"; return st;
-            case "ROLLBACK": st.Kind = "ROLLBACKTX"; return st;
-            case "USE": st.Arg = t.Count > 1 ? t[1].V : ""; return st;
-            case "CREATE":
-                st.Kind = "DDL";
-                if (Next("TABLE")) { var m = Schema.ParseCreate(t); st.Sql = Schema.CreateSql(m); return st; }
-                if (Next("VIEW"))
-                {
-                    int a = t.FindIndex(x => x.Is("AS"));
-                    st.Sql = $"CREATE VIEW [{t[2].V}] AS " + Translate(t.GetRange(a + 1, t.Count - a - 1), c).Sql;
-                    return st;
-                }
-                if (t.Exists(x => x.Is("INDEX"))) { st.Sql = Schema.IndexSql(t); return st; }
-                st.Kind = "?";
-                break;
-            case "ALTER":
-                st.Kind = "DDL";
-                if (Next("TABLE")) { st.Sql = Schema.AlterSql(t, c.Cat); return st; }
-                st.Kind = "?";
-                break;
-            case "DROP": st.Kind = "DDL"; st.Sql = Join(t); return st;
-            case "TRUNCATE":
-                if (!Next("TABLE") || t.Count < 3) break;
-                st.Kind = "DELETE";
-                t.RemoveRange(0, 2);
-                t.InsertRange(0, new[] { new Tok(K.Word, "DELETE"), new Tok(K.Word, "FROM") });
-                break;
-            case "SELECT": case "INSERT": case "UPDATE": case "DELETE": break;
-            case "EXEC": case "EXECUTE": break;
-            default: st.Kind = "?"; break;
-        }
-        if (st.Kind is "EXEC" or "EXECUTE")
-            throw new SqlError(2812, $"Could not find stored procedure '{(t.Count > 1 ? t[1].V : "")}'.");
-        if (st.Kind is "?" or "BEGIN" or "TRUNCATE")
-        {
-            if (t[0].K == K.Word && t[0].V.ToUpperInvariant() is "DECLARE" or "IF" or "WHILE" or "MERGE" or "WITH" or "GRANT" or "BEGIN" or "RETURN" or "RAISERROR" or "THROW" or "TRUNCATE" or "CREATE" or "ALTER")
-                throw new SqlError(50000, $"The SQL Server stand-in does not support this statement: {Join(t.Take(6))} ...");
-            throw new SqlError(102, $"Incorrect syntax near '{t[0].V}'.");
-        }
+        if (st.Kind is not ("SELECT" or "INSERT" or "UPDATE")) throw new SqlError(102, $"Incorrect syntax near '{t[0].V}'.");
 
         var scope = new Scope(t, c);
         if (st.Kind == "SELECT")
@@ -319,20 +227,11 @@ static partial class Sql
         Plus(t, scope);
         if (st.Kind == "INSERT") Insert(t, c, st);
         else if (st.Kind == "UPDATE") Update(t);
-        else if (st.Kind == "DELETE" && !Next("FROM")) t.Insert(1, new Tok(K.Word, "FROM"));
         Functions(t, c);
         Top(t);
         Misc(t, c);
         st.Sql = Join(t);
         return st;
-    }
-
-    /// <summary>Translates a bare expression (column defaults in schema scripts).</summary>
-    public static string Expr(List<Tok> t, Ctx c)
-    {
-        Functions(t, c);
-        Misc(t, c);
-        return Join(t);
     }
 
     // ----- + between strings -> || -----
@@ -371,9 +270,7 @@ static partial class Sql
         }
         else
         {
-            if (k < t.Count && t[k].Is("DEFAULT")) return;
-            int nvals = k + 1 < t.Count && t[k].Is("VALUES") && t[k + 1].K == K.LP ? SplitRange(t, k + 2, Match(t, k + 1) - 1).Count : -1;
-            cols = ti.Cols.Where(x => nvals == ti.Cols.Count || !x.Identity).Select(x => x.Name).ToList();
+            cols = ti.Cols.Where(x => !x.Identity).Select(x => x.Name).ToList();
             t.Insert(3, Tok.Raw("(" + string.Join(", ", cols.Select(x => "[" + x + "]")) + ")"));
             k = 4;
         }
@@ -424,135 +321,39 @@ static partial class Sql
     {
         for (int i = t.Count - 1; i >= 0; i--)
         {
-            if (!t[i].Is("SELECT")) continue;
-            int j = i + 1;
-            if (j < t.Count && (t[j].Is("DISTINCT") || t[j].Is("ALL"))) j++;
-            if (j >= t.Count || !t[j].Is("TOP")) continue;
-            int e = t[j + 1].K == K.LP ? Match(t, j + 1) : j + 1;
-            var lim = t[j + 1].K == K.LP ? t.GetRange(j + 2, e - j - 2) : new List<Tok> { t[j + 1] };
-            if (e + 1 < t.Count && t[e + 1].Is("PERCENT")) { e++; lim = new List<Tok> { Tok.Raw("-1") }; }
-            if (e + 2 < t.Count && t[e + 1].Is("WITH") && t[e + 2].Is("TIES")) e += 2;
-            t.RemoveRange(j, e - j + 1);
-            int k = j, d = 0;
+            if (!t[i].Is("SELECT") || i + 2 >= t.Count || !t[i + 1].Is("TOP")) continue;
+            int e = Match(t, i + 2);
+            var lim = t.GetRange(i + 3, e - i - 3);
+            t.RemoveRange(i + 1, e - i);
+            int k = i + 1, d = 0;
             for (; k < t.Count; k++)
             {
                 if (t[k].K == K.LP) d++;
                 else if (t[k].K == K.RP) { if (d == 0) break; d--; }
-                else if (d == 0 && (t[k].Is("UNION") || t[k].Is("EXCEPT") || t[k].Is("INTERSECT"))) break;
             }
             t.Insert(k, Tok.Raw("LIMIT " + Join(lim)));
         }
     }
 
-    static string Now(bool local) => "strftime('%Y-%m-%d %H:%M:%f','now'" + (local ? ",'localtime')" : ")");
-
     public static string Lit(object v) => v switch
     {
-        null or DBNull => "NULL",
+        null => "NULL",
         string s => "'" + s.Replace("'", "''") + "'",
-        double d => d.ToString("R", CultureInfo.InvariantCulture),
-        IFormattable f => f.ToString(null, CultureInfo.InvariantCulture),
-        _ => v.ToString(),
+        _ => Convert.ToString(v, CultureInfo.InvariantCulture),
     };
 
-    // ----- functions and CAST -----
+    // ----- SCOPE_IDENTITY() -> the identity this batch inserted -----
     static void Functions(List<Tok> t, Ctx c)
     {
-        for (int i = t.Count - 2; i >= 0; i--)
-        {
-            if (t[i].K != K.Word || t[i + 1].K != K.LP || (i > 0 && t[i - 1].K == K.Dot)) continue;
-            int e = Match(t, i + 1);
-            var args = SplitRange(t, i + 2, e - 1).Select(r => Range(t, r)).ToList();
-            List<Tok> A(int n) => n < args.Count ? args[n] : throw new SqlError(174, $"The {t[i].V} function requires more arguments.");
-            List<Tok> rep = null;
-            switch (t[i].V.ToUpperInvariant())
+        for (int i = t.Count - 3; i >= 0; i--)
+            if (t[i].Is("SCOPE_IDENTITY") && t[i + 1].K == K.LP && t[i + 2].K == K.RP && (i == 0 || t[i - 1].K != K.Dot))
             {
-                case "GETDATE": case "SYSDATETIME": case "CURRENT_TIMESTAMP": rep = R(Now(true)); break;
-                case "GETUTCDATE": case "SYSUTCDATETIME": rep = R(Now(false)); break;
-                case "CHARINDEX": rep = R("instr(", A(1), ",", A(0), ")"); break;
-                case "LEN": rep = R("length(rtrim(", A(0), "))"); break;
-                case "ISNULL": rep = R("ifnull(", A(0), ",", A(1), ")"); break;
-                case "SUBSTRING": rep = R("substr(", A(0), ",", A(1), ",", A(2), ")"); break;
-                case "DATALENGTH": rep = R("length(", A(0), ")"); break;
-                case "COUNT_BIG": rep = R("count("); rep.AddRange(t.GetRange(i + 2, e - i - 1)); break;
-                case "LEFT": rep = R("substr(", A(0), ",1,", A(1), ")"); break;
-                case "RIGHT": rep = R("substr(", A(0), ",-(", A(1), "))"); break;
-                case "NEWID": rep = R("upper(hex(randomblob(16)))"); break;
-                case "YEAR": rep = R("CAST(strftime('%Y',", A(0), ") AS INTEGER)"); break;
-                case "MONTH": rep = R("CAST(strftime('%m',", A(0), ") AS INTEGER)"); break;
-                case "DAY": rep = R("CAST(strftime('%d',", A(0), ") AS INTEGER)"); break;
-                case "SCOPE_IDENTITY": rep = R(Lit(c.ScopeIdentity)); break;
-                case "IDENT_CURRENT": rep = R("(SELECT seq FROM sqlite_sequence WHERE name = ", A(0), ")"); break;
-                case "DB_NAME": rep = R(Lit(c.DbName)); break;
-                case "SERVERPROPERTY": rep = R(Lit(ServerProperty(A(0)[0].V))); break;
-                case "CONVERT": rep = Cast(A(1), Types.Norm(A(0), 0, A(0).Count - 1)); break;
-                case "CAST":
-                    {
-                        int d = 0, asAt = -1;
-                        for (int k = i + 2; k < e; k++) { if (t[k].K == K.LP) d++; else if (t[k].K == K.RP) d--; else if (d == 0 && t[k].Is("AS")) asAt = k; }
-                        if (asAt < 0) throw new SqlError(102, "Incorrect syntax near 'CAST'.");
-                        rep = Cast(t.GetRange(i + 2, asAt - i - 2), Types.Norm(t, asAt + 1, e - 1));
-                        break;
-                    }
-                case "DATEADD":
-                    {
-                        string unit = DateUnit(A(0)[0].V);
-                        rep = unit == null ? null : R("strftime('%Y-%m-%d %H:%M:%f',", A(2), ",(", A(1), ")||' " + unit + "')");
-                        break;
-                    }
-                case "DATEDIFF":
-                    {
-                        string unit = DateUnit(A(0)[0].V);
-                        rep = unit switch
-                        {
-                            "years" => R("(CAST(strftime('%Y',", A(2), ") AS INTEGER)-CAST(strftime('%Y',", A(1), ") AS INTEGER))"),
-                            "months" => R("((CAST(strftime('%Y',", A(2), ") AS INTEGER)-CAST(strftime('%Y',", A(1), ") AS INTEGER))*12+CAST(strftime('%m',", A(2), ") AS INTEGER)-CAST(strftime('%m',", A(1), ") AS INTEGER))"),
-                            "days" => R("CAST(julianday(date(", A(2), "))-julianday(date(", A(1), ")) AS INTEGER)"),
-                            "hours" => R("CAST(round((julianday(", A(2), ")-julianday(", A(1), "))*24) AS INTEGER)"),
-                            "minutes" => R("CAST(round((julianday(", A(2), ")-julianday(", A(1), "))*1440) AS INTEGER)"),
-                            "seconds" => R("CAST(round((julianday(", A(2), ")-julianday(", A(1), "))*86400) AS INTEGER)"),
-                            _ => null,
-                        };
-                        break;
-                    }
+                t.RemoveRange(i, 3);
+                t.Insert(i, Tok.Raw(Lit(c.ScopeIdentity)));
             }
-            if (rep != null) { t.RemoveRange(i, e - i + 1); t.InsertRange(i, rep); }
-        }
     }
 
-    static string DateUnit(string part) => part.ToLowerInvariant() switch
-    {
-        "year" or "yy" or "yyyy" => "years",
-        "month" or "mm" or "m" => "months",
-        "day" or "dd" or "d" or "dayofyear" or "dy" or "y" => "days",
-        "hour" or "hh" => "hours",
-        "minute" or "mi" or "n" => "minutes",
-        "second" or "ss" or "s" => "seconds",
-        _ => null,
-    };
-
-    static string ServerProperty(string p) => p.ToLowerInvariant() switch
-    {
-        "productversion" => "10.50.1600.1",
-        "productlevel" => "RTM",
-        "edition" => "Express Edition",
-        "engineedition" => "4",
-        "servername" or "machinename" => "localhost",
-        "collation" => "SQL_Latin1_General_CP1_CI_AS",
-        _ => null,
-    };
-
-    static List<Tok> Cast(List<Tok> x, string type) => Types.Base(type) switch
-    {
-        "int" or "bigint" or "smallint" or "tinyint" or "bit" => R("CAST(", x, " AS INTEGER)"),
-        "decimal" or "numeric" or "money" or "smallmoney" or "float" or "real" => R("CAST(", x, " AS REAL)"),
-        "date" => R("date(", x, ")"),
-        "datetime" or "datetime2" or "smalldatetime" or "datetimeoffset" => R("(", x, ")"),
-        "varbinary" or "binary" or "image" => R("CAST(", x, " AS BLOB)"),
-        _ => R("CAST(", x, " AS TEXT)"),
-    };
-
-    // ----- variables, @@ values, 'alias', CURRENT_TIMESTAMP, table hints -----
+    // ----- variables, @@ROWCOUNT, 'alias' -----
     static void Misc(List<Tok> t, Ctx c)
     {
         for (int i = 0; i < t.Count; i++)
@@ -563,28 +364,14 @@ static partial class Sql
                 if (c.Params == null || !c.Params.TryGetValue(x.V, out var p)) throw new SqlError(137, $"Must declare the scalar variable \"{x.V}\".");
                 t[i] = Tok.Raw("@p" + p.Index);
             }
-            else if (x.K == K.Sys) t[i] = Tok.Raw(SysValue(x.V, c));
+            else if (x.K == K.Sys)
+            {
+                if (!x.V.Equals("@@ROWCOUNT", StringComparison.OrdinalIgnoreCase)) throw new SqlError(137, $"Must declare the scalar variable \"{x.V}\".");
+                t[i] = Tok.Raw(c.LastRows.ToString(CultureInfo.InvariantCulture));
+            }
             else if (x.Is("AS") && i + 1 < t.Count && t[i + 1].K == K.Str) t[i + 1] = new Tok(K.Ident, t[i + 1].V);
-            else if (x.Is("CURRENT_TIMESTAMP")) t[i] = Tok.Raw(Now(true));
-            else if (x.Is("WITH") && i + 2 < t.Count && t[i + 1].K == K.LP && t[i + 2].V.ToUpperInvariant() is "NOLOCK" or "READUNCOMMITTED" or "ROWLOCK" or "UPDLOCK" or "HOLDLOCK" or "READPAST" or "TABLOCK")
-                t.RemoveRange(i, Match(t, i + 1) - i + 1);
         }
     }
-
-    static string SysValue(string name, Ctx c) => name.ToUpperInvariant() switch
-    {
-        "@@ROWCOUNT" => c.LastRows.ToString(CultureInfo.InvariantCulture),
-        "@@IDENTITY" => Lit(c.LastIdentity),
-        "@@TRANCOUNT" => c.InTx ? "1" : "0",
-        "@@VERSION" => Lit("Microsoft SQL Server 2008 R2 (RTM) - 10.50.1600.1 (stand-in over SQLite, used to run CentroVentas on Linux)"),
-        "@@SPID" => "51",
-        "@@SERVERNAME" => "'localhost'",
-        "@@ERROR" => "0",
-        "@@LANGUAGE" => "'us_english'",
-        "@@DATEFIRST" => "7",
-        "@@MAX_PRECISION" => "38",
-        _ => throw new SqlError(137, $"Must declare the scalar variable \"{name}\"."),
-    };
 }
 
 /// <summary>Tables, aliases and derived tables of one statement, for inferring T-SQL types of expressions.</summary>
@@ -647,14 +434,7 @@ sealed class Scope
         var res = new List<(string, string)>();
         star = false;
         int i = s + 1;
-        if (i <= e && (t[i].Is("DISTINCT") || t[i].Is("ALL"))) i++;
-        if (i <= e && t[i].Is("TOP"))
-        {
-            i++;
-            i = i <= e && t[i].K == K.LP ? Sql.Match(t, i) + 1 : i + 1;
-            if (i <= e && t[i].Is("PERCENT")) i++;
-            if (i + 1 <= e && t[i].Is("WITH") && t[i + 1].Is("TIES")) i += 2;
-        }
+        if (i + 1 <= e && t[i].Is("TOP")) i = Sql.Match(t, i + 1) + 1;
         int end = i, d = 0;
         for (; end <= e; end++)
         {
@@ -721,7 +501,6 @@ sealed class Scope
                 K.Str => x.N ? "nvarchar(4000)" : "varchar(8000)",
                 K.Num => Types.OfNumber(x.V),
                 K.Var => c.ParamType(x.V),
-                K.Sys => x.V.ToUpperInvariant() switch { "@@IDENTITY" => "decimal(38,0)", "@@VERSION" or "@@SERVERNAME" or "@@LANGUAGE" => "nvarchar(256)", "@@SPID" => "smallint", _ => "int" },
                 K.Word when x.Is("NULL") => null,
                 K.Word or K.Ident => Col(null, x.V),
                 _ => null,
@@ -751,7 +530,7 @@ sealed class Scope
             }
             return null;
         }
-        if (x.K == K.Word && t[a + 1].K == K.LP && (Sql.Match(t, a + 1) == b || x.Is("ROW_NUMBER") || x.Is("RANK") || x.Is("DENSE_RANK")))
+        if (x.K == K.Word && t[a + 1].K == K.LP && Sql.Match(t, a + 1) == b)
             return Func(x.V.ToUpperInvariant(), a, Sql.Match(t, a + 1));
         var segs = new List<(int, int)>();
         bool plus = false, concat = false;
@@ -786,40 +565,12 @@ sealed class Scope
     string Func(string f, int a, int e)
     {
         var args = Sql.SplitRange(t, a + 2, e - 1);
-        string Arg(int n) => n < args.Count ? Infer(args[n].A, args[n].B) : null;
-        switch (f)
+        return f switch
         {
-            case "CAST":
-                for (int k = a + 2, d = 0; k < e; k++)
-                {
-                    if (t[k].K == K.LP) d++;
-                    else if (t[k].K == K.RP) d--;
-                    else if (d == 0 && t[k].Is("AS")) return Types.Norm(t, k + 1, e - 1);
-                }
-                return null;
-            case "CONVERT": return args.Count > 0 ? Types.Norm(t, args[0].A, args[0].B) : null;
-            case "COUNT": return "int";
-            case "COUNT_BIG": case "ROW_NUMBER": case "RANK": case "DENSE_RANK": return "bigint";
-            case "SUM": case "AVG":
-                {
-                    var ty = Arg(0);
-                    return Types.Base(ty) is "tinyint" or "smallint" or "bit" ? "int" : Types.Base(ty) == "decimal" && f == "SUM" ? "decimal(38," + Types.Scale(ty) + ")" : ty;
-                }
-            case "MIN": case "MAX": case "ABS": case "ROUND": case "FLOOR": case "CEILING": case "ISNULL": case "COALESCE": case "IFNULL": case "NULLIF":
-                for (int k = 0; k < args.Count; k++) { var ty = Arg(k); if (ty != null) return ty; }
-                return null;
-            case "LEN": case "CHARINDEX": case "DATALENGTH": case "YEAR": case "MONTH": case "DAY": case "DATEPART": case "DATEDIFF": case "INSTR": case "LENGTH":
-                return "int";
-            case "GETDATE": case "GETUTCDATE": case "CURRENT_TIMESTAMP": return "datetime";
-            case "SYSDATETIME": case "SYSUTCDATETIME": return "datetime2";
-            case "DATEADD": return Arg(2) ?? "datetime";
-            case "SCOPE_IDENTITY": case "IDENT_CURRENT": return "decimal(38,0)";
-            case "NEWID": return "uniqueidentifier";
-            case "UPPER": case "LOWER": case "LTRIM": case "RTRIM": case "SUBSTRING": case "LEFT": case "RIGHT": case "REPLACE": case "STR":
-            case "REPLICATE": case "DB_NAME": case "SERVERPROPERTY": case "CONCAT": case "SPACE": case "REVERSE":
-                return "nvarchar(4000)";
-        }
-        return null;
+            "COUNT" => "int",
+            "SUM" or "MAX" when args.Count > 0 => Infer(args[0].A, args[0].B),
+            _ => null,
+        };
     }
 }
 
@@ -851,8 +602,6 @@ static class Types
         return t[(p + 1)..].TrimEnd(')').Split(',').Select(x => int.TryParse(x.Trim(), out var v) ? v : -1).ToArray();
     }
 
-    public static int Scale(string t) { var a = Args(t); return a.Length > 1 ? a[1] : 0; }
-
     public static string OfNumber(string v)
     {
         if (v.Contains('e') || v.Contains('E')) return "float";
@@ -866,10 +615,8 @@ static class Types
     public static string Norm(List<Tok> t, int a, int b)
     {
         if (a > b) return null;
-        var sb = new StringBuilder(t[a].V.ToLowerInvariant());
+        string s = t[a].V.ToLowerInvariant();
         int i = a + 1;
-        if (i <= b && t[i].IsName && !(t[i].K == K.LP)) { sb.Append(' ').Append(t[i].V.ToLowerInvariant()); i++; }
-        string s = sb.ToString() switch { "double precision" => "float", "character varying" => "varchar", "national varchar" => "nvarchar", var x => x };
         if (i <= b && t[i].K == K.LP)
             s += "(" + string.Join(",", t.Skip(i + 1).Take(b - i - 1).Where(x => x.K != K.Comma).Select(x => x.Is("max") ? "-1" : x.V)) + ")";
         return s;

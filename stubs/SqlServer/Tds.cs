@@ -1,5 +1,5 @@
 // Stand-in for SQL Server used to run CentroVentas on Linux: the TDS 7.4 side. Packets, PRELOGIN (no encryption),
-// LOGIN7, SQL batches, RPC sp_executesql with typed parameters, transaction-manager requests and attention.
+// LOGIN7, SQL batches, RPC sp_executesql with typed parameters and transaction-manager requests.
 using System.Globalization;
 using System.Net.Sockets;
 using System.Numerics;
@@ -92,13 +92,6 @@ sealed class TdsConnection
             while (Read() is var (type, status, data))
             {
                 var tw = new Tw();
-                if (type == 0x06)
-                {
-                    if (Program.Verbose) Console.Error.WriteLine("attention: acknowledged");
-                    tw.Done(0xFD, 0x20, 0, 0);
-                    Send(tw);
-                    continue;
-                }
                 if (type is 0x01 or 0x03 or 0x0E && s == null) return;
                 if ((status & 0x18) != 0 && s != null) s.Reset((status & 0x10) != 0, tw);
                 switch (type)
@@ -281,16 +274,8 @@ sealed class TdsConnection
             switch (req)
             {
                 case 5: s.Begin(tw); break;
-                case 7: case 8:
-                    {
-                        int nl = p < d.Length ? d[p++] : 0;
-                        p += nl * 2;
-                        byte flags = p < d.Length ? d[p] : (byte)0;
-                        if (req == 7) s.Commit(tw); else s.Rollback(tw);
-                        if ((flags & 1) != 0) s.Begin(tw);
-                        break;
-                    }
-                case 9: break; // save transaction: accepted, not kept
+                case 7: s.Commit(tw); break;
+                case 8: s.Rollback(tw); break;
                 default: throw new SqlError(8525, $"Transaction manager request {req} is not supported by the stand-in.");
             }
             tw.Done(0xFD, 0, 0, 0);
@@ -303,7 +288,7 @@ sealed class TdsConnection
         }
     }
 
-    // ----- RPC parameters -----
+    // ----- RPC parameters: the types SqlClient sends for the project's SqlDbType values and EF4's model columns -----
     static Param ReadParam(byte[] d, ref int p)
     {
         int nl = d[p++];
@@ -311,30 +296,20 @@ sealed class TdsConnection
         p += nl * 2;
         p++; // status flags
         byte t = d[p++];
-        int len = 0, fixedLen = -1;
+        int len = 0;
         byte prec = 0, scale = 0;
-        bool plp = false, longLen = false;
+        bool plp = false;
         switch (t)
         {
-            case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24: len = d[p++]; break;
+            case 0x26: case 0x68: case 0x6E: case 0x6F: len = d[p++]; break;
             case 0x6A: case 0x6C: len = d[p++]; prec = d[p++]; scale = d[p++]; break;
-            case 0x28: break;
-            case 0x29: case 0x2A: case 0x2B: scale = d[p++]; break;
-            case 0xA7: case 0xAF: case 0xE7: case 0xEF: len = BitConverter.ToUInt16(d, p); p += 7; plp = len == 0xFFFF; break;
-            case 0xA5: case 0xAD: len = BitConverter.ToUInt16(d, p); p += 2; plp = len == 0xFFFF; break;
-            case 0x23: case 0x63: len = BitConverter.ToInt32(d, p); p += 9; longLen = true; break;
-            case 0x22: len = BitConverter.ToInt32(d, p); p += 4; longLen = true; break;
-            case 0xF1: if (d[p++] != 0) { p += 1 + d[p] * 2; p += 1 + d[p] * 2; p += 2 + BitConverter.ToUInt16(d, p) * 2; } plp = true; break;
-            case 0x30: case 0x32: fixedLen = 1; break;
-            case 0x34: fixedLen = 2; break;
-            case 0x38: case 0x3A: case 0x3B: case 0x7A: fixedLen = 4; break;
-            case 0x3C: case 0x3D: case 0x3E: case 0x7F: fixedLen = 8; break;
-            case 0x1F: fixedLen = 0; break;
+            case 0x2A: scale = d[p++]; break;
+            case 0xA7: case 0xAF: case 0xE7: len = BitConverter.ToUInt16(d, p); p += 7; plp = len == 0xFFFF; break;
+            case 0xA5: len = BitConverter.ToUInt16(d, p); p += 2; plp = len == 0xFFFF; break;
             default: throw new SqlError(8009, $"Parameter {prm.Name} has TDS type 0x{t:X2}, which the stand-in does not read.");
         }
         byte[] v;
-        if (fixedLen >= 0) { v = d[p..(p + fixedLen)]; p += fixedLen; if (t == 0x1F) v = null; else len = fixedLen; }
-        else if (plp)
+        if (plp)
         {
             ulong total = BitConverter.ToUInt64(d, p);
             p += 8;
@@ -353,31 +328,23 @@ sealed class TdsConnection
                 v = ms.ToArray();
             }
         }
-        else if (longLen) { int n = BitConverter.ToInt32(d, p); p += 4; v = n < 0 ? null : d[p..(p + n)]; p += Math.Max(n, 0); }
-        else if (t is 0xA7 or 0xAF or 0xE7 or 0xEF or 0xA5 or 0xAD) { int n = BitConverter.ToUInt16(d, p); p += 2; v = n == 0xFFFF ? null : d[p..(p + n)]; p += n == 0xFFFF ? 0 : n; }
+        else if (t is 0xA7 or 0xAF or 0xE7 or 0xA5) { int n = BitConverter.ToUInt16(d, p); p += 2; v = n == 0xFFFF ? null : d[p..(p + n)]; p += n == 0xFFFF ? 0 : n; }
         else { int n = d[p++]; v = n == 0 ? null : d[p..(p + n)]; p += n; }
 
-        int size = v?.Length ?? len;
         prm.Type = t switch
         {
-            0x26 or 0x30 or 0x34 or 0x38 or 0x7F => (t == 0x26 ? len : fixedLen) switch { 1 => "tinyint", 2 => "smallint", 8 => "bigint", _ => "int" },
-            0x68 or 0x32 => "bit",
-            0x6D or 0x3B or 0x3E => (t == 0x6D ? len : fixedLen) == 4 ? "real" : "float",
-            0x6E or 0x3C or 0x7A => (t == 0x6E ? len : fixedLen) == 4 ? "smallmoney" : "money",
-            0x6F or 0x3D or 0x3A => (t == 0x6F ? len : fixedLen) == 4 ? "smalldatetime" : "datetime",
+            0x26 => "int",
+            0x68 => "bit",
+            0x6E => "money",
+            0x6F => "datetime",
             0x6A or 0x6C => $"decimal({prec},{scale})",
-            0x28 => "date", 0x29 => "time", 0x2A => "datetime2", 0x2B => "datetimeoffset",
+            0x2A => "datetime2",
             0xE7 => plp ? "nvarchar(-1)" : $"nvarchar({len / 2})",
-            0xEF => $"nchar({len / 2})",
             0xA7 => plp ? "varchar(-1)" : $"varchar({len})",
             0xAF => $"char({len})",
-            0x63 => "ntext", 0x23 => "text", 0x22 => "image", 0xF1 => "xml",
-            0xA5 => plp ? "varbinary(-1)" : $"varbinary({len})",
-            0xAD => $"binary({len})",
-            0x24 => "uniqueidentifier",
-            _ => "sql_variant",
+            _ => plp ? "varbinary(-1)" : $"varbinary({len})",
         };
-        prm.Value = v == null ? null : Value(t, v, scale, prm.Type);
+        prm.Value = v == null ? null : Value(t, v, scale);
         return prm;
     }
 
@@ -385,51 +352,32 @@ sealed class TdsConnection
     const string DateFmt = "yyyy-MM-dd HH:mm:ss.fff";
 
     /// <summary>A parameter value as SQLite stores it: long, double, ISO text, text or blob.</summary>
-    static object Value(byte t, byte[] v, byte scale, string type)
+    static object Value(byte t, byte[] v, byte scale)
     {
-        switch (Types.Base(type))
+        switch (t)
         {
-            case "tinyint": return (long)v[0];
-            case "smallint": return (long)BitConverter.ToInt16(v);
-            case "int": return (long)BitConverter.ToInt32(v);
-            case "bigint": return BitConverter.ToInt64(v);
-            case "bit": return v[0] != 0 ? 1L : 0L;
-            case "real": return (double)BitConverter.ToSingle(v);
-            case "float": return BitConverter.ToDouble(v);
-            case "smallmoney": return BitConverter.ToInt32(v) / 10000.0;
-            case "money": return (double)(((long)BitConverter.ToInt32(v, 0) << 32 | BitConverter.ToUInt32(v, 4)) / 10000m);
-            case "smalldatetime": return Base1900.AddDays(BitConverter.ToUInt16(v, 0)).AddMinutes(BitConverter.ToUInt16(v, 2)).ToString(DateFmt, CultureInfo.InvariantCulture);
-            case "datetime":
+            case 0x26: return (long)BitConverter.ToInt32(v);
+            case 0x68: return v[0] != 0 ? 1L : 0L;
+            case 0x6E: return (double)(((long)BitConverter.ToInt32(v, 0) << 32 | BitConverter.ToUInt32(v, 4)) / 10000m);
+            case 0x6F:
                 return Base1900.AddDays(BitConverter.ToInt32(v, 0)).AddTicks((long)Math.Round(BitConverter.ToUInt32(v, 4) * (TimeSpan.TicksPerSecond / 300.0))).ToString(DateFmt, CultureInfo.InvariantCulture);
-            case "decimal":
+            case 0x6A: case 0x6C:
                 {
                     var mag = new BigInteger(v.AsSpan(1), isUnsigned: true);
                     if (v[0] == 0) mag = -mag;
                     return (double)mag / Math.Pow(10, scale);
                 }
-            case "date": return DateTime.MinValue.AddDays(Int3(v, 0)).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
-            case "time": return new TimeSpan(Time(v, v.Length, scale)).ToString("c", CultureInfo.InvariantCulture);
-            case "datetime2": case "datetimeoffset":
+            case 0x2A:
                 {
-                    int tl = v.Length - (t == 0x2B ? 5 : 3);
-                    var dt = DateTime.MinValue.AddDays(Int3(v, tl)).AddTicks(Time(v, tl, scale));
-                    if (t == 0x2B) dt = dt.AddMinutes(BitConverter.ToInt16(v, tl + 3));
-                    return dt.ToString(DateFmt, CultureInfo.InvariantCulture);
+                    int tl = v.Length - 3;
+                    long ticks = 0;
+                    for (int i = tl - 1; i >= 0; i--) ticks = (ticks << 8) | v[i];
+                    for (int i = scale; i < 7; i++) ticks *= 10;
+                    return DateTime.MinValue.AddDays(v[tl] | (v[tl + 1] << 8) | (v[tl + 2] << 16)).AddTicks(ticks).ToString(DateFmt, CultureInfo.InvariantCulture);
                 }
-            case "uniqueidentifier": return new Guid(v).ToString().ToUpperInvariant();
-            case "varbinary": case "binary": case "image": return v;
-            case "varchar": case "char": case "text": return Cp1252.GetString(v);
+            case 0xA5: return v;
+            case 0xA7: case 0xAF: return Cp1252.GetString(v);
             default: return Encoding.Unicode.GetString(v);
         }
-    }
-
-    static int Int3(byte[] v, int o) => v[o] | (v[o + 1] << 8) | (v[o + 2] << 16);
-
-    static long Time(byte[] v, int len, byte scale)
-    {
-        long x = 0;
-        for (int i = len - 1; i >= 0; i--) x = (x << 8) | v[i];
-        for (int i = scale; i < 7; i++) x *= 10;
-        return x;
     }
 }
