@@ -251,7 +251,8 @@ sealed class TdsConnection
                 var args = ps.Skip(2).ToList();
                 if (ps.Count > 1 && ps[1].Value is string decl)
                 {
-                    var declNames = Sql.SplitRange(Lexer.Lex(decl), 0, Lexer.Lex(decl).Count - 1).Select(r => Lexer.Lex(decl)[r.A].V).ToList();
+                    var dt = Lexer.Lex(decl);
+                    var declNames = Sql.SplitRange(dt, 0, dt.Count - 1).Select(r => dt[r.A].V).ToList();
                     for (int i = 0; i < args.Count && i < declNames.Count; i++) if (string.IsNullOrEmpty(args[i].Name)) args[i].Name = declNames[i];
                 }
                 s.Execute(sql, args, tw, true);
