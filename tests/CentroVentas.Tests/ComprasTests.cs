@@ -104,6 +104,21 @@ namespace CentroVentas.Tests
         }
 
         [Fact]
+        public void CrearCompra_QueFallaEnUnaLineaNoDejaLaCompraAMedias()
+        {
+            int idProveedor;
+            NuevoProveedor(out idProveedor);
+            var productos = new DataSet();
+            productos.Tables.Add("Productos").Columns.Add("IdPrecio");
+            productos.Tables["Productos"].Rows.Add(Producto.crearProducto("C" + DateTime.Now.Ticks, "Té", 0, "GENERICA", "", 1, 500, 30, 19, 774, 4));
+            productos.Tables["Productos"].Rows.Add(0); // a price lot that does not exist
+
+            Assert.Single(Ventanas.Ejecutar(() => Assert.Equal(0, Compras.CrearCompra(1, idProveedor, "", productos))));
+
+            Assert.DoesNotContain(idProveedor.ToString(), Compras.getCompras().Tables["Compras"].Rows.Cast<DataRow>().Select(r => r["IdProveedor"].ToString()));
+        }
+
+        [Fact]
         public void FunComprasCrear_RechazaRutDesconocidoYListaVacia()
         {
             var frm = new FunComprasCrear(1);

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using CentroVentas.Clases;
 using CentroVentas.Clases.Funciones;
 using CentroVentas.Funciones.Compras;
 using DrasaNo.Class.Core;
@@ -50,6 +51,8 @@ namespace CentroVentas.Tests
                 Assert.StartsWith("11111111-1 - ", Ventanas.Control<TextBox>(frm, "txtComprador").Text);
                 var estado = Ventanas.Control<TextBox>(frm, "txtEstado");
                 Assert.Equal("PENDIENTE", estado.Text);
+                // Meanwhile another window saves a permission, which closes the shared connection.
+                Permisos.SetValorPermiso(1, Permisos.GetIdFuncion("FunComprasCrear"), 1);
 
                 Assert.Equal("Orden de compra confirmada.\n\nMensaje N° 55", Clic(frm, "btnConfirmar"));
                 Assert.Equal("CONFIRMADA", estado.Text);

@@ -126,14 +126,14 @@ namespace CentroVentas.Clases
                 DataBase db = DataBase.GetInstance();
                 DataSet ds = new DataSet();
 
-                // The option name is used as a column identifier, not a value, so any ']' is
-                // doubled to keep it inside the brackets. COUNT of a column counts only its
-                // non-null values in options.
-                db.dadap.SelectCommand = new SqlCommand("SELECT COUNT([" + opcion.Replace("]", "]]") + "]) AS 'Cantidad' FROM options", db.Conn);
+                // The option name is a value of key_option, so it goes as a parameter.
+                db.dadap.SelectCommand = new SqlCommand("SELECT COUNT(*) AS 'Cantidad' FROM options WHERE key_option = @opcion", db.Conn);
+                db.dadap.SelectCommand.Parameters.Add(
+                    new SqlParameter("@opcion", SqlDbType.VarChar)).Value = opcion;
                 db.dadap.Fill(ds, "c_options");
-                // Returns true only when that count is zero. GetOpcion reads a value only on true,
-                // and SetOption inserts on true and updates otherwise.
-                if (Convert.ToInt32(ds.Tables["c_options"].Rows[0].ItemArray[0]) == 0)
+                // Returns true only when that count is not zero. GetOpcion reads a value only on
+                // true, and SetOption updates on true and inserts otherwise.
+                if (Convert.ToInt32(ds.Tables["c_options"].Rows[0].ItemArray[0]) != 0)
                 {
                     return true;
                 }
@@ -143,8 +143,8 @@ namespace CentroVentas.Clases
             catch (Exception ex)
             {
                 Diagnostico.EventLogEntryType(System.Diagnostics.EventLogEntryType.Error, ex.Message + " // DataBase:existeParametro", 2);
-                // Any failure, including a missing column, gives false. GetOpcion then returns
-                // null and SetOption falls through to the update path.
+                // Any failure gives false. GetOpcion then returns null and SetOption falls
+                // through to the insert path.
                 return false;
             }
         }
@@ -182,7 +182,7 @@ namespace CentroVentas.Clases
         {
             try
             {
-                if (existeParametro(key))
+                if (!existeParametro(key))
                 {
                     DataBase db = DataBase.GetInstance();
                     db.dadap.InsertCommand = new SqlCommand(@"INSERT INTO options VALUES(@key,@valor)", db.Conn);

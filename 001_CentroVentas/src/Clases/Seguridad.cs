@@ -26,7 +26,7 @@ namespace CentroVentas.Clases
                 = new System.Security.Cryptography.SHA1CryptoServiceProvider();
             byte[] hash = sh1.ComputeHash(data);
             StringBuilder CypherText = new StringBuilder();
-            for (int i = 0; i < hash.Length - 1; i++)
+            for (int i = 0; i < hash.Length; i++)
             {
                 // A byte below 16 prints as one hex digit with "x", so a zero is added first to
                 // keep two characters per byte. For example, 0x0A gives "0a", not "a".

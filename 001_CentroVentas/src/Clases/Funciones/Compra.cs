@@ -256,10 +256,10 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
-                    // Any assigned value, true or false, runs the confirmation. ConfirmarCompra
-                    // reports failure by returning false rather than throwing, so this setter
-                    // throws only if the call itself fails.
-                    ConfirmarCompra(Id);
+                    // Only true runs the confirmation. ConfirmarCompra reports failure by
+                    // returning false rather than throwing, so a false result is thrown here.
+                    if (value && !ConfirmarCompra(Id))
+                        throw new Exception("No se pudo confirmar la compra.");
                     this._estado = value;
                 }
                 catch (Exception ex)
@@ -381,6 +381,9 @@ namespace CentroVentas.Clases.Funciones
         {
             try
             {
+                // ExecuteNonQuery needs an open connection, and another window may have closed
+                // the shared one since this purchase was read.
+                db.conectar();
                 //Paso 1 - Validar los precios de los productos comprados.
                 db.dadap.UpdateCommand = new SqlCommand("UPDATE precio SET valido = 1 FROM precio,detallecompra WHERE precio.id = detallecompra.idprecio AND detallecompra.idcompra = @idC", db.Conn);
                 db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@idC", SqlDbType.Int)).Value = _idC;

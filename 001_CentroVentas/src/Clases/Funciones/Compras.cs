@@ -30,13 +30,11 @@ namespace CentroVentas.Clases.Funciones
                     // totals, so the cost grows with the number of orders.
                     Usuarios user = new Usuarios(Convert.ToInt32(dr["usuario"]));
                     drNuevaFila["NomUsuario"] = user.Nombre;
-                    // The supplier is fetched again by order number rather than read from this
-                    // row. With duplicate order numbers, the first match wins.
-                    drNuevaFila["IdProveedor"] = Convert.ToInt32(getIdProveedorByOrdenCompra(dr["orden"].ToString()));
+                    drNuevaFila["IdProveedor"] = dr["proveedor"];
                     Proveedores prov = new Proveedores(Convert.ToInt32(drNuevaFila["IdProveedor"]));
                     drNuevaFila["NomProveedor"] = prov.Nombre;
                     drNuevaFila["FechaPedido"] = dr["fechapedido"];
-                    Compra compra = new Compra(dr["orden"].ToString());
+                    Compra compra = new Compra(Convert.ToInt32(dr["id"]));
                     // Total is stored as text because the columns of Compras are untyped strings.
                     drNuevaFila["Total"] = compra.Total.ToString();
                     drNuevaFila["Comentarios"] = compra.Comentarios;
@@ -65,15 +63,16 @@ namespace CentroVentas.Clases.Funciones
         }
         public static int CrearCompra(Int32 usuario,Int32 proveedor,String comentarios, DataSet productos)
        {
+               SqlTransaction transaccion = null;
                try
                 {
                     int id = 0;
                     DataBase db = DataBase.GetInstance();
                     // The positional VALUES list depends on the column order of compra. The 1 and
                     // the two DEFAULTs fill the last three columns.
-                    db.dadap.InsertCommand = new SqlCommand(@"INSERT INTO compra VALUES(@orden,@usuario,@proveedor,@fecha,@comentarios,1,DEFAULT,DEFAULT)", db.Conn);
-                    // The order number comes from the current row count before this insert. For
-                    // example, with 42 rows it becomes "00000042".
+                    db.dadap.InsertCommand = new SqlCommand(@"INSERT INTO compra VALUES(@orden,@usuario,@proveedor,@fecha,@comentarios,1,DEFAULT,DEFAULT); SELECT scope_identity();", db.Conn);
+                    // The order number is one more than the highest stored. For example, after
+                    // "00000041" it becomes "00000042".
                     db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@orden", SqlDbType.VarChar)).Value = getNumeroOrden();
                     db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@usuario", SqlDbType.Int)).Value = usuario;
                     db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@proveedor", SqlDbType.Int)).Value = proveedor;
@@ -81,27 +80,32 @@ namespace CentroVentas.Clases.Funciones
                     // current culture.
                     db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fecha", SqlDbType.DateTime)).Value = DateTime.Now.ToString();
                     db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@comentarios", SqlDbType.VarChar)).Value = comentarios;
-                    db.dadap.InsertCommand.ExecuteNonQuery();
-                    // The new id is taken as MAX(id) right after the insert. A concurrent insert
-                    // in between would return another purchase's id.
-                    id = getUltimoRegCompra();
+                    // The header and its lines go in one transaction, so a failure in any line
+                    // leaves none of them in place.
+                    transaccion = db.Conn.BeginTransaction();
+                    db.dadap.InsertCommand.Transaction = transaccion;
+                    // The new id is the identity this insert created (scope_identity), not
+                    // another user's purchase inserted at the same time.
+                    id = Convert.ToInt32(db.dadap.InsertCommand.ExecuteScalar());
                     // The detail rows need the header id, so they are inserted only after the
-                    // header. No transaction is used, so a failure here leaves the header and
-                    // earlier lines in place.
+                    // header.
                     foreach (DataRow dr in productos.Tables["Productos"].Rows)
                     {
                         //Agregar producto
-                        db.dadap.InsertCommand = new SqlCommand(@"INSERT INTO detallecompra VALUES(@idcompra,@idprecio);", db.Conn);
+                        db.dadap.InsertCommand = new SqlCommand(@"INSERT INTO detallecompra VALUES(@idcompra,@idprecio);", db.Conn, transaccion);
                         db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@idcompra", SqlDbType.Int)).Value = id;
                         // The table must be named Productos and have an IdPrecio column, or
                         // this throws and the whole call returns 0.
                         db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@idprecio", SqlDbType.Int)).Value = dr["IdPrecio"];
                         db.dadap.InsertCommand.ExecuteNonQuery();
                     }
+                    transaccion.Commit();
                     return id;
                 }
                 catch (Exception ex)
                 {
+                    if (transaccion != null)
+                        transaccion.Rollback();
                     // 0 is the failure signal after the message is shown. Callers must not treat
                     // it as a real id.
                     Utilidades.mensaje(TipoMensaje.ERROR, ex.Message, 11);
@@ -118,9 +122,10 @@ namespace CentroVentas.Clases.Funciones
             {
                 DataBase db = DataBase.GetInstance();
                 DataSet ds = new DataSet();
-                db.dadap.SelectCommand = new SqlCommand("SELECT COUNT(id) FROM compra", db.Conn);
+                db.dadap.SelectCommand = new SqlCommand("SELECT MAX(CAST(orden AS int)) + 1 FROM compra", db.Conn);
                 db.dadap.Fill(ds, "CANTIDAD");
-                // Numbers longer than 8 digits are not cut, because PadLeft only pads.
+                // On an empty table MAX returns NULL, which gives "00000000". Numbers longer than
+                // 8 digits are not cut, because PadLeft only pads.
                 return ds.Tables["CANTIDAD"].Rows[0].ItemArray[0].ToString().PadLeft(8, '0');
             }
             catch (Exception ex)

@@ -249,7 +249,7 @@ namespace CentroVentas.Clases.Funciones.Core
 				// The result columns are aliased with the headings the history grid shows, so
 				// renaming an alias changes what the user sees and any code that reads columns by
 				// name.
-				db_.dadap.SelectCommand = new SqlCommand(@"SELECT precio.id AS 'ID', precio.fechaCreado AS 'Fecha Compra', precio.costo AS 'Costo',precio.cantidad AS 'Cantidad', proveedor.nombre AS 'Proveedor' FROM precio,proveedor,detallecompra, compra WHERE precio.id = detallecompra.idprecio AND detallecompra.idcompra = compra.id AND compra.proveedor = proveedor.id", db_.Conn);
+				db_.dadap.SelectCommand = new SqlCommand(@"SELECT precio.id AS 'ID', precio.fechaCreado AS 'Fecha Compra', precio.costo AS 'Costo',precio.cantidad AS 'Cantidad', proveedor.nombre AS 'Proveedor' FROM precio,proveedor,detallecompra, compra WHERE precio.id = detallecompra.idprecio AND detallecompra.idcompra = compra.id AND compra.proveedor = proveedor.id AND precio.producto = @idproducto", db_.Conn);
 
 				//Adicionar parametros
 
