@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using CentroVentas.Clases;
@@ -49,6 +51,21 @@ namespace CentroVentas.Tests
             var prov = new ClsProveedores(rut);
             Assert.Equal("Ferretería", prov.Giro);
             Assert.Equal("Distribuidora Sur", prov.Nombre);
+            Assert.Equal(prov.Id, new ClsProveedores(rut.Insert(rut.Length - 5, ".")).Id);
+        }
+
+        [Fact]
+        public void ListaDeSoloActivosDejaFueraAlInactivo()
+        {
+            var rut = RutNuevo();
+            ClsProveedores.CrearProovedor(rut, "Inactivo", "", "", "", "", "", "", 1, "");
+            var db = DataBase.GetInstance();
+            db.dadap.UpdateCommand = new SqlCommand("UPDATE proveedor SET estado = 2 WHERE rut = @rut", db.Conn);
+            db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@rut", SqlDbType.VarChar)).Value = rut;
+            db.dadap.UpdateCommand.ExecuteNonQuery();
+
+            Assert.Empty(ClsProveedores.GetListaProveedores(true, false, rut).Tables["proveedores"].Rows);
+            Assert.Equal("INACTIVO", ClsProveedores.GetListaProveedores(false, true, rut).Tables["proveedores"].Rows[0]["Estado"]);
         }
 
         [Fact]

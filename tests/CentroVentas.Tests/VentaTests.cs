@@ -69,6 +69,22 @@ namespace CentroVentas.Tests
         }
 
         [Fact]
+        public void Venta_ConLineaQueNoSeGuarda_NoDejaLaVenta()
+        {
+            var codigos = EnStock(5, 5);
+            var primero = new Producto(codigos[0]);
+            var segundo = new Producto(codigos[1]);
+            var venta = new Venta();
+            venta.agregarProducto(primero.Id, 1, primero.PrecioVenta, primero.IdUltimaCompra);
+            // A line whose lot is not in precio: its insert fails after the header and first line.
+            venta.agregarProducto(segundo.Id, 1, segundo.PrecioVenta, 0);
+            var ultima = venta.IdUltimaVenta();
+
+            Assert.False(venta.CrearVenta(1));
+            Assert.Equal(ultima, venta.IdUltimaVenta());
+        }
+
+        [Fact]
         public void Venta_RechazaCantidadSobreStock_CambiaYQuitaLineas()
         {
             var codigo = EnStock(5)[0];
@@ -88,6 +104,19 @@ namespace CentroVentas.Tests
                 Assert.Equal(0, dgv.Rows.Count);
                 Assert.Equal("No existen productos seleccionados.\n\nError N° 64", Clic(frm, "btnAceptar"));
             }
+        }
+
+        [Fact]
+        public void Venta_CambiaYQuitaSoloLaLineaDelProducto()
+        {
+            var venta = new Venta();
+            venta.agregarProducto(10, 1, 100, 1);
+            Assert.False(venta.existeProducto(1));
+            venta.agregarProducto(1, 2, 100, 2);
+            venta.modificarProducto(1, 5, 200);
+            venta.eliminarProducto(1);
+            var linea = venta.GetDetalle.Single();
+            Assert.Equal(new object[] { 10, 1, 100.0 }, new object[] { linea.IdProd, linea.Cantidad, linea.PrecioUnidad });
         }
     }
 }

@@ -73,6 +73,7 @@ namespace CentroVentas.Clases
                 }
                 catch (Exception)
                 {
+                    bd.desconectar();
                     throw;
                 }
             }
@@ -119,6 +120,7 @@ namespace CentroVentas.Clases
                     }
                     catch (Exception)
                     {
+                        bd.desconectar();
                         throw;
                     }
                 }
@@ -170,6 +172,7 @@ namespace CentroVentas.Clases
                     }
                     catch (Exception)
                     {
+                        bd.desconectar();
                         throw;
                     }
                 }
@@ -217,6 +220,7 @@ namespace CentroVentas.Clases
                 }
                 catch (Exception)
                 {
+                    bd.desconectar();
                     throw;
                 }
             }
@@ -255,6 +259,7 @@ namespace CentroVentas.Clases
                 }
                 catch (Exception)
                 {
+                    bd.desconectar();
                     throw;
                 }
             }
@@ -291,7 +296,8 @@ namespace CentroVentas.Clases
             }
             set
             {
-                // The column is an int, so the bool is stored as 1 or 0.
+                // The column is an int, so the bool is stored as 1 or 2, the estado ids of ACTIVO
+                // and INACTIVO, as DesactivarUsuario writes it.
                 int intvalue = 0;
                 try
                 {
@@ -303,7 +309,7 @@ namespace CentroVentas.Clases
                     }
                     else
                     {
-                        intvalue = 0;
+                        intvalue = 2;
                     }
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@tipousu", SqlDbType.Int)).Value = intvalue;
                     bd.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
@@ -313,6 +319,7 @@ namespace CentroVentas.Clases
                 }
                 catch (Exception)
                 {
+                    bd.desconectar();
                     throw;
                 }
             }

@@ -67,7 +67,7 @@ namespace CentroVentas.Clases.Funciones {
             set {
                 try {
                     if (!existeProducto(value)) {
-                        db.dadap.UpdateCommand = new SqlCommand("UPDATE productos SET codigobarras = @codigo WHERE id = @id", db.Conn);
+                        db.dadap.UpdateCommand = new SqlCommand("UPDATE producto SET codigobarras = @codigo WHERE id = @id", db.Conn);
                         //Parámetros de la sentencia SQL:
                         db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                         db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@codigo", SqlDbType.VarChar)).Value = value;
@@ -96,7 +96,7 @@ namespace CentroVentas.Clases.Funciones {
             }
             set {
                 try {
-                    db.dadap.UpdateCommand = new SqlCommand("UPDATE productos SET descripcion = @descripcion WHERE id = @id", db.Conn);
+                    db.dadap.UpdateCommand = new SqlCommand("UPDATE producto SET descripcion = @descripcion WHERE id = @id", db.Conn);
                     //Parámetros de la sentencia SQL:
                     db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@descripcion", SqlDbType.VarChar)).Value = value;
@@ -137,7 +137,7 @@ namespace CentroVentas.Clases.Funciones {
             }
             set {
                 try {
-                    db.dadap.UpdateCommand = new SqlCommand("UPDATE productos SET marca = @marca WHERE id = @id", db.Conn);
+                    db.dadap.UpdateCommand = new SqlCommand("UPDATE producto SET marca = @marca WHERE id = @id", db.Conn);
                     //Parámetros de la sentencia SQL:
                     db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = value;
@@ -164,7 +164,7 @@ namespace CentroVentas.Clases.Funciones {
             set {
                 try
                 {
-                    db.dadap.UpdateCommand = new SqlCommand("UPDATE productos SET comentarios = @comentarios WHERE id = @id", db.Conn);
+                    db.dadap.UpdateCommand = new SqlCommand("UPDATE producto SET comentarios = @comentarios WHERE id = @id", db.Conn);
                     //Parámetros de la sentencia SQL:
                     db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@comentarios", SqlDbType.VarChar)).Value = value;
@@ -194,7 +194,7 @@ namespace CentroVentas.Clases.Funciones {
                 // database is touched.
                 if (value == 0 || value == 1) {
                     try {
-                        db.dadap.UpdateCommand = new SqlCommand("UPDATE productos SET tipoprod = @tipoprod WHERE id = @id", db.Conn);
+                        db.dadap.UpdateCommand = new SqlCommand("UPDATE producto SET tipoprod = @tipoprod WHERE id = @id", db.Conn);
                         //Parámetros de la sentencia SQL:
                         db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                         db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@tipoprod", SqlDbType.Int)).Value = value;
@@ -224,10 +224,10 @@ namespace CentroVentas.Clases.Funciones {
             set {
                 if (value != 0 || value != 1) {
                     try {
-                        db.dadap.UpdateCommand = new SqlCommand("UPDATE productos SET tipoprod = @tipoprod WHERE id = @id", db.Conn);
+                        db.dadap.UpdateCommand = new SqlCommand("UPDATE producto SET minimo = @minimo WHERE id = @id", db.Conn);
                         //Parámetros de la sentencia SQL:
                         db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
-                        db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@tipoprod", SqlDbType.Int)).Value = value;
+                        db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@minimo", SqlDbType.Int)).Value = value;
                         db.dadap.UpdateCommand.ExecuteNonQuery();
                     } catch (Exception e) {
                         throw new Exception(e.Message);
@@ -253,7 +253,7 @@ namespace CentroVentas.Clases.Funciones {
             }
             set  {
                 try {
-                    db.dadap.UpdateCommand = new SqlCommand("UPDATE fechaCreado SET fechaCreado = @fechaCreado WHERE id = @id", db.Conn);
+                    db.dadap.UpdateCommand = new SqlCommand("UPDATE producto SET fechaCreado = @fechaCreado WHERE id = @id", db.Conn);
                     //Parámetros de la sentencia SQL:
                     db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     db.dadap.UpdateCommand.Parameters.Add(new SqlParameter("@fechaCreado", SqlDbType.DateTime2)).Value = value;
@@ -325,7 +325,7 @@ namespace CentroVentas.Clases.Funciones {
             get {
                 try {
                     DataSet precio = new DataSet();
-                    db.dadap.SelectCommand = new SqlCommand("SELECT (precio.costo * (precio.utilidad / 100)) AS 'Precio' FROM precio WHERE precio.producto = @id AND precio.valido = 1 ORDER BY precio.fechaCreado DESC", db.Conn);
+                    db.dadap.SelectCommand = new SqlCommand("SELECT (precio.costo * (precio.utilidad / 100.0)) AS 'Precio' FROM precio WHERE precio.producto = @id AND precio.valido = 1 ORDER BY precio.fechaCreado DESC", db.Conn);
                     //Parámetros de la sentencia SQL:
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
                     db.dadap.Fill(precio, "precio");

@@ -388,8 +388,8 @@ namespace CentroVentas.Clases.Funciones
         #endregion
 
         /// <summary>
-        /// Returns 0 when no row matches or on any error. The tax ID is compared as given; its dots
-        /// are not stripped as they are in Existe.
+        /// Returns 0 when no row matches or on any error. Dots are stripped from the tax ID, as in
+        /// Existe.
         /// </summary>
         private int GetIdProveedor(string rut)
         {
@@ -397,7 +397,7 @@ namespace CentroVentas.Clases.Funciones
             {
                 DataSet dts = new DataSet();
                 bd.dadap.SelectCommand = new SqlCommand("SELECT proveedor.id FROM proveedor WHERE proveedor.rut = @rut", bd.Conn);
-                bd.dadap.SelectCommand.Parameters.Add(new SqlParameter("@rut", SqlDbType.Char)).Value = rut;
+                bd.dadap.SelectCommand.Parameters.Add(new SqlParameter("@rut", SqlDbType.Char)).Value = rut.Replace(".", "");
 
                 bd.dadap.Fill(dts, "proveedor");
                 // If several suppliers share the tax ID, the first row returned is used.
@@ -481,9 +481,9 @@ namespace CentroVentas.Clases.Funciones
             // characters in it still act as LIKE patterns.
             consulta += " FROM PROVEEDOR,estado WHERE estado.id = PROVEEDOR.estado AND (proveedor.rut LIKE '%' + @busqueda + '%' OR proveedor.nombre LIKE '%' + @busqueda + '%' OR proveedor.vendedor LIKE '%' + @busqueda + '%')";
 
-            // When VerSoloActivos is false, only rows with estado = 1 are kept. When it is true,
+            // When VerSoloActivos is true, only rows with estado = 1 are kept. When it is false,
             // no estado filter is added.
-            if (!VerSoloActivos)
+            if (VerSoloActivos)
                 consulta += " AND proveedor.estado = 1";
 
             dt.dadap.SelectCommand = new SqlCommand(consulta, dt.Conn);

@@ -157,14 +157,13 @@ namespace CentroVentas.Clases.Funciones.Venta
         }
 
         /// <summary>
-        /// Matching is by substring of the decimal text, so id 1 also matches 10 or 21. Iterating
-        /// over a copy lets items be removed from the list during the loop.
+        /// Iterating over a copy lets items be removed from the list during the loop.
         /// </summary>
         public void eliminarProducto(int idProducto)
         {
             foreach (var item in new List<DetalleVenta>(detalle))
             {
-                if (item.IdProd.ToString().Contains(idProducto.ToString()))
+                if (item.IdProd == idProducto)
                 {
                     detalle.Remove(item);
                 }
@@ -175,7 +174,7 @@ namespace CentroVentas.Clases.Funciones.Venta
         {
             foreach (var item in detalle)
             {
-                if (item.IdProd.ToString().Contains(idProducto.ToString()))
+                if (item.IdProd == idProducto)
                 {
                     return true;
                 }
@@ -183,14 +182,11 @@ namespace CentroVentas.Clases.Funciones.Venta
             return false;
         }
 
-        /// <summary>
-        /// Every line whose id text contains the given id is updated, not just the first.
-        /// </summary>
         public void modificarProducto(int idProducto,int cantidad,double precioUnidad)
         {
             foreach (var item in detalle)
             {
-                if (item.IdProd.ToString().Contains(idProducto.ToString()))
+                if (item.IdProd == idProducto)
                 {
                     item.Cantidad = cantidad;
                     item.PrecioUnidad = precioUnidad;
@@ -204,16 +200,17 @@ namespace CentroVentas.Clases.Funciones.Venta
         }
 
         /// <summary>
-        /// Inserts the sale header, then one detailVenta row per line. Any error returns false;
-        /// rows already inserted are left as they are.
+        /// Inserts the sale header, then one detailVenta row per line, in one transaction. Any
+        /// error rolls it back and returns false.
         /// </summary>
         public bool CrearVenta(int IdUsuario)
         {
+            SqlTransaction transaccion = null;
             try
             {
                 DataBase bd = DataBase.GetInstance();
 
-                bd.dadap.InsertCommand = new SqlCommand("INSERT INTO venta VALUES(@fechaventa,@tipodoc,@docu,@usu,1,@fechaPago,@tipopago,@comentario)",bd.Conn);
+                bd.dadap.InsertCommand = new SqlCommand("INSERT INTO venta VALUES(@fechaventa,@tipodoc,@docu,@usu,1,@fechaPago,@tipopago,@comentario); SELECT scope_identity()",bd.Conn);
                 bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fechaventa",SqlDbType.DateTime2)).Value=DateTime.Now;
                 // The match is exact and case-sensitive; every other value, null included, is
                 // stored as type 2.
@@ -228,24 +225,27 @@ namespace CentroVentas.Clases.Funciones.Venta
                 bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fechaPago", SqlDbType.DateTime2)).Value = DateTime.Now;
                 bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@tipopago", SqlDbType.Int)).Value = 1;
                 bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@comentario", SqlDbType.VarChar)).Value = "";
-                bd.dadap.InsertCommand.ExecuteNonQuery();
-                // The highest id is taken to be the sale just inserted. It is 0 if the read fails.
-                int IdVenta = IdUltimaVenta();
+                transaccion = bd.Conn.BeginTransaction();
+                bd.dadap.InsertCommand.Transaction = transaccion;
+                int IdVenta = Convert.ToInt32(bd.dadap.InsertCommand.ExecuteScalar());
                 foreach(DetalleVenta i in detalle)
                 {
                     // Only the price id and the quantity are stored. The unit price kept on the
                     // line is not written, and the discount is always 0.
-                    bd.dadap.InsertCommand = new SqlCommand("INSERT INTO detalleVenta VALUES(@idPrecio,@idVenta,@Cantidad,@Descuento)",bd.Conn);
+                    bd.dadap.InsertCommand = new SqlCommand("INSERT INTO detalleVenta VALUES(@idPrecio,@idVenta,@Cantidad,@Descuento)",bd.Conn,transaccion);
                     bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@idPrecio", SqlDbType.Int)).Value = i.IdPrecio;
                     bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@idVenta", SqlDbType.Int)).Value = IdVenta;
                     bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@Cantidad", SqlDbType.Int)).Value = i.Cantidad;
                     bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@Descuento", SqlDbType.Int)).Value = 0;
                     bd.dadap.InsertCommand.ExecuteNonQuery();
                 }
+                transaccion.Commit();
                 return true;
             }
             catch (Exception)
             {
+                if (transaccion != null)
+                    transaccion.Rollback();
                 return false;
             }
         }
