@@ -65,7 +65,15 @@ namespace CentroVentas.Tests
             db.dadap.UpdateCommand.ExecuteNonQuery();
 
             Assert.Empty(ClsProveedores.GetListaProveedores(true, false, rut).Tables["proveedores"].Rows);
-            Assert.Equal("INACTIVO", ClsProveedores.GetListaProveedores(false, true, rut).Tables["proveedores"].Rows[0]["Estado"]);
+            using (var frm = new FrmProveedores(1))
+            {
+                frm.Show();
+                Ventanas.Control<TextBox>(frm, "txtBuscar").Text = rut;
+                var dgv = Ventanas.Control<DataGridView>(frm, "dgv");
+                Assert.Equal(0, dgv.Rows.Count);
+                Ventanas.Control<CheckBox>(frm, "chkInactivos").Checked = true;
+                Assert.Equal("INACTIVO", dgv.Rows[0].Cells["Estado"].Value);
+            }
         }
 
         [Fact]

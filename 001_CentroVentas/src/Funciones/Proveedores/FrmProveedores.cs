@@ -345,7 +345,7 @@ namespace CentroVentas.Funciones.Proveedores
         /// </summary>
         private void RecargarGrilla()
         {
-            dgv.DataSource = CentroVentas.Clases.Funciones.Proveedores.GetListaProveedores(chkInactivos.Checked, chkInactivos.Checked, txtBuscar.Text);
+            dgv.DataSource = CentroVentas.Clases.Funciones.Proveedores.GetListaProveedores(!chkInactivos.Checked, chkInactivos.Checked, txtBuscar.Text);
             dgv.DataMember = "proveedores";
             dgv.Columns["ID"].Visible = false;
         }
