@@ -50,6 +50,8 @@ namespace DrasaNo.Tests
             Assert.Empty(ubicacion.GetComunas("Atlántida"));
             Assert.Equal(7, Ubicacion.getComunaId("Ñuñoa"));
             Assert.Equal(0, Ubicacion.getComunaId("Atlántida"));
+            Assert.Equal("Metropolitana de Santiago", ubicacion.GetUbicacion("2", TipoUbicacion.Region, TipoUbicacion.Region));
+            Assert.Equal("Metropolitana de Santiago", ubicacion.GetUbicacion("7", TipoUbicacion.Comuna, TipoUbicacion.Region));
         }
 
         [Fact]

@@ -47,6 +47,18 @@ namespace DrasaNo.Tests
             Assert.Equal("$1,235", Currency.formatearMoneda(1234.6));
             Assert.Equal("($50)", Currency.formatearMoneda(-50));
             Assert.Equal("0", Currency.formatearMoneda(0));
+            Assert.Equal("1235", Currency.desformatearMoneda("$1,235"));
+            Assert.Equal("-50", Currency.desformatearMoneda("($50)"));
+        }
+
+        [Fact]
+        public void CodigoBarrasEanOchoYAdicionales()
+        {
+            Assert.Equal(":BCDE*fgha+", CodigoBarras.ConvertEAN("1234567", true, ""));
+            // Add-on sets by check digit: "12345" 1 gives G L G L L, "02000" 8 gives L G L L G (L is 'A' + digit, G 'K' + digit).
+            Assert.Equal("[L\\C\\N\\E\\F", CodigoBarras.AddOn("12345"));
+            Assert.Equal("[A\\M\\A\\A\\K", CodigoBarras.AddOn("02000"));
+            Assert.Equal("[B\\N", CodigoBarras.AddOn("13"));
         }
     }
 }

@@ -12,16 +12,15 @@ namespace DrasaNo.Class.Core
         {
             const int ANCHO_MAXIMO = 12;
             string CodValido = "";
-            // Pads the code on the right with zeros up to 12 characters, so "123" becomes
-            // "123000000000". The length is measured on the trimmed code. Codes of 12 or more
-            // characters get no padding.
+            // Pads the trimmed code on the right with zeros up to 12 characters (7 for EAN-8), so
+            // "123" becomes "123000000000". Longer codes get no padding.
             if (codigo.Trim().Length > 0)
             {
-                int KDiferencia = ANCHO_MAXIMO - codigo.Trim().Length;
+                int KDiferencia = (ocho ? 7 : ANCHO_MAXIMO) - codigo.Trim().Length;
                 string ValRelleno = "";
                 for (int i = 1; i <= KDiferencia; i++)
                     ValRelleno = ValRelleno + "0";
-                CodValido = codigo + ValRelleno;
+                CodValido = codigo.Trim() + ValRelleno;
             }
             string CodBarras = "";
             if (ocho)
@@ -252,24 +251,27 @@ namespace DrasaNo.Class.Core
             string CodBarras = "";
             if (valor.Length == 2 || valor.Length == 5)
             {
-                for (K = 1; K < valor.Length; K++)
+                for (K = 1; K <= valor.Length; K++)
                 {
                     int VK = Convert.ToChar(valor.Substring(K - 1, 1));
                     if (VK < 48 || VK > 57)
                     {
                         break;
                     }
+                    // The text is built once the last character has passed the check.
+                    if (K < valor.Length)
+                        continue;
                     if (valor.Length == 2)
                     {
                         V = 10 + Convert.ToInt32(valor) % 4;
                     }
                     else if (valor.Length == 5)
                     {
-                        for (K = 1; K == 5; K -= 2)
+                        for (K = 5; K >= 1; K -= 2)
                         {
                             V += Convert.ToInt32(valor.Substring(K - 1, 1));
                         }
-                        V = ((V * 3) + (Convert.ToInt32(valor.Substring(2, 1)) * 9) + (Convert.ToInt32(valor.Substring(4, 1)) * 9)) % 10;
+                        V = ((V * 3) + (Convert.ToInt32(valor.Substring(1, 1)) * 9) + (Convert.ToInt32(valor.Substring(3, 1)) * 9)) % 10;
                     }
                     // Utilizando los datos de las tablas.
                     // Carácter de inicio.
@@ -280,35 +282,35 @@ namespace DrasaNo.Class.Core
                         switch (K)
                         {
                             case 1:
-                                int[] V1 = { 4, 9, 10, 11 };
+                                int[] V1 = { 4, 5, 6, 7, 8, 9, 10, 11 };
                                 foreach (int IntV1 in V1)
                                     if (IntV1 == V)
                                     {
-                                        Impar = false; break;
+                                        Impar = true; break;
                                     };
                                 break;
                             case 2:
-                                int[] V2 = { 1, 2, 3, 5, 6, 7, 10, 12 };
+                                int[] V2 = { 1, 2, 3, 5, 6, 9, 10, 12 };
                                 foreach (int IntV2 in V2)
                                     if (IntV2 == V)
                                     {
-                                        Impar = false; break;
+                                        Impar = true; break;
                                     };
                                 break;
                             case 3:
-                                int[] V3 = { 0, 2, 3, 6, 7 };
+                                int[] V3 = { 0, 2, 3, 6, 7, 8 };
                                 foreach (int IntV3 in V3)
                                     if (IntV3 == V)
                                     {
-                                        Impar = false; break;
+                                        Impar = true; break;
                                     };
                                 break;
                             case 4:
-                                int[] V4 = { 1, 3, 4, 8, 9 };
+                                int[] V4 = { 0, 1, 3, 4, 8, 9 };
                                 foreach (int IntV4 in V4)
                                     if (IntV4 == V)
                                     {
-                                        Impar = false; break;
+                                        Impar = true; break;
                                     };
                                 break;
                             case 5:
@@ -316,7 +318,7 @@ namespace DrasaNo.Class.Core
                                 foreach (int IntV5 in V5)
                                     if (IntV5 == V)
                                     {
-                                        Impar = false; break;
+                                        Impar = true; break;
                                     };
                                 break;
                         }

@@ -13,7 +13,7 @@ namespace DrasaNo.Class.Core
         public static string desformatearMoneda(string valor)
         {
 
-            return string.Format("{0:I}", valor);
+            return valor.Replace("$", "").Replace(System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator, "").Replace("(", "-").Replace(")", "");
         }
     }
 }

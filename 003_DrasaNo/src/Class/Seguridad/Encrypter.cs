@@ -17,7 +17,7 @@ namespace DrasaNo.Class.Seguridad
             SHA1CryptoServiceProvider sha = new SHA1CryptoServiceProvider();
             byte[] result = sha.ComputeHash(key);
             StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < result.Length - 1; i++)
+            for (int i = 0; i < result.Length; i++)
             {
                 // Bytes below 16 would format as a single hex digit. The leading "0" keeps every
                 // byte two characters wide.

@@ -221,9 +221,10 @@ namespace DrasaNo.Class.Funciones.Productos
                         catch (Exception err)
                         {
                             // Nothing is committed on failure. The rethrown exception carries the
-                            // inner exception's text, since SaveChanges wraps the database error.
+                            // inner exception's text, since SaveChanges wraps the database error,
+                            // or the error's own text when it has no inner exception.
                             transaction.Rollback();
-                            throw new Exception(err.InnerException.ToString());
+                            throw new Exception((err.InnerException ?? err).ToString());
                         }
                     }
                 }
@@ -246,7 +247,7 @@ namespace DrasaNo.Class.Funciones.Productos
                         catch (Exception err)
                         {
                             transaction.Rollback();
-                            throw new Exception(err.InnerException.ToString());
+                            throw new Exception((err.InnerException ?? err).ToString());
                         }
                     }
                 }
@@ -277,7 +278,7 @@ namespace DrasaNo.Class.Funciones.Productos
                         catch (Exception err)
                         {
                             transaction.Rollback();
-                            throw new Exception(err.InnerException.ToString());
+                            throw new Exception((err.InnerException ?? err).ToString());
                         }
                     }
                 }
@@ -300,7 +301,7 @@ namespace DrasaNo.Class.Funciones.Productos
                         catch (Exception err)
                         {
                             transaction.Rollback();
-                            throw new Exception(err.InnerException.ToString());
+                            throw new Exception((err.InnerException ?? err).ToString());
                         }
                     }
                 }

@@ -33,25 +33,28 @@ namespace DrasaNo.Class.Funciones.Productos
                         db = new Data.electrondbEntities("name=electrondbServidorWeb");
                     else
                         db = new Data.electrondbEntities();
-                    if (ExistePrecio(idProducto))
+                    using (db)
                     {
-                        if (MetodoDeValoracionDeInventario == MetodoDeValoracionDeInventario.PEPS)
+                        if (ExistePrecio(idProducto))
                         {
-                            // PEPS takes the oldest valid batch with a nonzero CActual. This can
-                            // still return null when every priced batch has CActual of zero.
-                            return db.Precio.Where(pre => pre.Producto == idProducto).Where(pre => pre.Valido == 1).Where(pre => pre.CActual != 0).OrderBy(pre => pre.FechaCreado).FirstOrDefault();
+                            if (MetodoDeValoracionDeInventario == MetodoDeValoracionDeInventario.PEPS)
+                            {
+                                // PEPS takes the oldest valid batch with a nonzero CActual. This can
+                                // still return null when every priced batch has CActual of zero.
+                                return db.Precio.Where(pre => pre.Producto == idProducto).Where(pre => pre.Valido == 1).Where(pre => pre.CActual != 0).OrderBy(pre => pre.FechaCreado).FirstOrDefault();
+                            }
+                            else if (MetodoDeValoracionDeInventario == MetodoDeValoracionDeInventario.UEPS)
+                            {
+                                // UEPS takes the newest such batch.
+                                return db.Precio.Where(pre => pre.Producto == idProducto).Where(pre => pre.Valido == 1).Where(pre => pre.CActual != 0).OrderByDescending(pre => pre.FechaCreado).FirstOrDefault();
+                            }
+                            // Any other method returns an empty Precio instead of throwing.
+                            return new Data.Precio();
                         }
-                        else if (MetodoDeValoracionDeInventario == MetodoDeValoracionDeInventario.UEPS)
+                        else
                         {
-                            // UEPS takes the newest such batch.
-                            return db.Precio.Where(pre => pre.Producto == idProducto).Where(pre => pre.Valido == 1).Where(pre => pre.CActual != 0).OrderByDescending(pre => pre.FechaCreado).FirstOrDefault();
+                            throw new Exception("No existe precio para el producto");
                         }
-                        // Any other method returns an empty Precio instead of throwing.
-                        return new Data.Precio();
-                    }
-                    else
-                    {
-                        throw new Exception("No existe precio para el producto");
                     }
                 }
                 else
@@ -76,6 +79,7 @@ namespace DrasaNo.Class.Funciones.Productos
             else
                 db = new Data.electrondbEntities();
             var q = db.Precio.Where(pro => pro.Producto == idProducto).Select(pro => pro.PrecioId).Count();
+            db.Dispose();
             if (q != 0)
                 return true;
             else

@@ -16,8 +16,8 @@ namespace DrasaNo.Class.Funciones.Ubicacion{
         electrondbEntities context;
 
         /// <summary>
-        /// Input codigo is matched against the id rendered as text, so "7" matches id 7 but "07"
-        /// matches nothing.
+        /// Input codigo is read as a number, so "7" and "07" both match id 7; text that is not a
+        /// number throws FormatException.
         /// </summary>
         public String GetUbicacion(string codigo, TipoUbicacion TipoCodigo, TipoUbicacion TipoNombre)
         {
@@ -35,14 +35,16 @@ namespace DrasaNo.Class.Funciones.Ubicacion{
                 {
                     context = new electrondbEntities();
                 }
+                // LINQ to Entities cannot translate ToString on the id, so the code is compared
+                // as a number.
+                int id = Convert.ToInt32(codigo);
                 // For a Region code, TipoNombre is not checked; the region's own name is always
                 // the target.
                 if (TipoCodigo == TipoUbicacion.Region)
                 {
-                    var Ubi = (from ubi in context.Region where ubi.RegionId.ToString() == codigo select ubi.Nombre);
-                    // ToString on an unexecuted LINQ to Entities query yields the query's text,
-                    // not a name; no row is fetched here.
-                    return Ubi.ToString();
+                    var Ubi = (from ubi in context.Region where ubi.RegionId == id select ubi.Nombre);
+                    // An unknown code gives null.
+                    return Ubi.FirstOrDefault();
                 }
                 else if (TipoCodigo == TipoUbicacion.Provincia)
                 {
@@ -50,13 +52,13 @@ namespace DrasaNo.Class.Funciones.Ubicacion{
                     // TipoNombre here falls through.
                     if (TipoNombre == TipoUbicacion.Provincia)
                     {
-                        var ubi = (from ubicacion in context.Provincia where ubicacion.ProvinciaId.ToString() == codigo select ubicacion.Nombre);
-                        return ubi.ToString();
+                        var ubi = (from ubicacion in context.Provincia where ubicacion.ProvinciaId == id select ubicacion.Nombre);
+                        return ubi.FirstOrDefault();
                     }
                     else if (TipoNombre == TipoUbicacion.Region)
                     {
-                        var ubi = (from ubicacion in context.Provincia where ubicacion.ProvinciaId.ToString() == codigo select ubicacion.Region1.Nombre);
-                        return ubi.ToString();
+                        var ubi = (from ubicacion in context.Provincia where ubicacion.ProvinciaId == id select ubicacion.Region1.Nombre);
+                        return ubi.FirstOrDefault();
                     }
                 }
                 else if (TipoCodigo == TipoUbicacion.Comuna)
@@ -65,18 +67,18 @@ namespace DrasaNo.Class.Funciones.Ubicacion{
                     // by following Provincia1 and Region1.
                     if (TipoNombre == TipoUbicacion.Comuna)
                     {
-                        var ubi = (from ubicacion in context.Comuna where ubicacion.ComunaId.ToString() == codigo select ubicacion.NombreComuna);
-                        return ubi.ToString();
+                        var ubi = (from ubicacion in context.Comuna where ubicacion.ComunaId == id select ubicacion.NombreComuna);
+                        return ubi.FirstOrDefault();
                     }
                     else if (TipoNombre == TipoUbicacion.Provincia)
                     {
-                        var ubi = (from ubicacion in context.Comuna where ubicacion.ComunaId.ToString() == codigo select ubicacion.Provincia1.Nombre);
-                        return ubi.ToString();
+                        var ubi = (from ubicacion in context.Comuna where ubicacion.ComunaId == id select ubicacion.Provincia1.Nombre);
+                        return ubi.FirstOrDefault();
                     }
                     else if (TipoNombre == TipoUbicacion.Region)
                     {
-                        var ubi = (from ubicacion in context.Comuna where ubicacion.ComunaId.ToString() == codigo select ubicacion.Provincia1.Region1.Nombre);
-                        return ubi.ToString();
+                        var ubi = (from ubicacion in context.Comuna where ubicacion.ComunaId == id select ubicacion.Provincia1.Region1.Nombre);
+                        return ubi.FirstOrDefault();
                     }
                 }
                 else

@@ -16,7 +16,7 @@ namespace DrasaNo.Class.Funciones.Utiles
         }
 
         public static string desformatearMoneda(string valor){
-            return String.Format("{0:I}",valor);
+            return valor.Replace("$", "").Replace(System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator, "").Replace("(", "-").Replace(")", "");
         }
     }
 }
