@@ -33,28 +33,25 @@ namespace DrasaNo.Class.Funciones.Productos
                         db = new Data.electrondbEntities("name=electrondbServidorWeb");
                     else
                         db = new Data.electrondbEntities();
-                    using (db)
+                    if (ExistePrecio(idProducto))
                     {
-                        if (ExistePrecio(idProducto))
+                        if (MetodoDeValoracionDeInventario == MetodoDeValoracionDeInventario.PEPS)
                         {
-                            if (MetodoDeValoracionDeInventario == MetodoDeValoracionDeInventario.PEPS)
-                            {
-                                // PEPS takes the oldest valid batch with a nonzero CActual. This can
-                                // still return null when every priced batch has CActual of zero.
-                                return db.Precio.Where(pre => pre.Producto == idProducto).Where(pre => pre.Valido == 1).Where(pre => pre.CActual != 0).OrderBy(pre => pre.FechaCreado).FirstOrDefault();
-                            }
-                            else if (MetodoDeValoracionDeInventario == MetodoDeValoracionDeInventario.UEPS)
-                            {
-                                // UEPS takes the newest such batch.
-                                return db.Precio.Where(pre => pre.Producto == idProducto).Where(pre => pre.Valido == 1).Where(pre => pre.CActual != 0).OrderByDescending(pre => pre.FechaCreado).FirstOrDefault();
-                            }
-                            // Any other method returns an empty Precio instead of throwing.
-                            return new Data.Precio();
+                            // PEPS takes the oldest valid batch with a nonzero CActual. This can
+                            // still return null when every priced batch has CActual of zero.
+                            return db.Precio.Where(pre => pre.Producto == idProducto).Where(pre => pre.Valido == 1).Where(pre => pre.CActual != 0).OrderBy(pre => pre.FechaCreado).FirstOrDefault();
                         }
-                        else
+                        else if (MetodoDeValoracionDeInventario == MetodoDeValoracionDeInventario.UEPS)
                         {
-                            throw new Exception("No existe precio para el producto");
+                            // UEPS takes the newest such batch.
+                            return db.Precio.Where(pre => pre.Producto == idProducto).Where(pre => pre.Valido == 1).Where(pre => pre.CActual != 0).OrderByDescending(pre => pre.FechaCreado).FirstOrDefault();
                         }
+                        // Any other method returns an empty Precio instead of throwing.
+                        return new Data.Precio();
+                    }
+                    else
+                    {
+                        throw new Exception("No existe precio para el producto");
                     }
                 }
                 else
