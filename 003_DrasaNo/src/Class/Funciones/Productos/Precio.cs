@@ -76,6 +76,7 @@ namespace DrasaNo.Class.Funciones.Productos
             else
                 db = new Data.electrondbEntities();
             var q = db.Precio.Where(pro => pro.Producto == idProducto).Select(pro => pro.PrecioId).Count();
+            db.Dispose();
             if (q != 0)
                 return true;
             else
