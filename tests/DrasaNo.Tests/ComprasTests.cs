@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using DrasaNo.Class.Core;
 using DrasaNo.Class.Funciones.Compras;
 using DrasaNo.Class.Funciones.Usuarios;
@@ -71,6 +73,23 @@ namespace DrasaNo.Tests
         }
 
         [Fact]
+        public void ConfirmarCodigoDesconocidoDiceLaCausaEnAmbosServidores()
+        {
+            try
+            {
+                foreach (bool web in new[] { false, true })
+                {
+                    Sesion.GetInstace.ServidorWeb = web;
+                    Assert.Contains("InvalidOperationException", Assert.Throws<Exception>(() => Compras.ConfirmarCompra("NOEXISTE")).Message);
+                }
+            }
+            finally
+            {
+                Sesion.GetInstace.ServidorWeb = false;
+            }
+        }
+
+        [Fact]
         public void CompraQueFallaAlGuardarNoDejaNiOrdenNiLineas()
         {
             string orden = Compras.GetCodCompra();
@@ -78,6 +97,20 @@ namespace DrasaNo.Tests
             Assert.Throws<Exception>(() => Compras.Comprar(proveedor, "COMENTARIOS", new[] { lote, int.MaxValue }));
             Assert.False(Compras.ExisteCodigo(orden));
             Assert.Equal(orden, Compras.GetCodCompra());
+        }
+
+        [Fact]
+        public void CarroComprasGuardaCadaProductoConSuPrecioDeVenta()
+        {
+            var carro = new CarroCompras { IdProveedor = proveedor };
+            foreach (string codigo in new[] { Datos.Unico("P"), Datos.Unico("P") })
+            {
+                Compras.ConfirmarCompra(Comprar(codigo));
+                Assert.True(carro.Add(Producto.getProducto(codigo).ProductoId, 0, 2));
+            }
+            var lineas = (List<ProductoCarro>)typeof(CarroCompras).GetField("carrito", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(carro);
+            Assert.Equal(2, lineas.Count);
+            Assert.All(lineas, l => Assert.Equal(new[] { 2321.0, 4642.0 }, new[] { l.Precio, l.Subtotal }));
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace DrasaNo.Tests
             Assert.False(Producto.ExisteMarca(marca));
             Producto.CrearMarca(marca);
             Assert.True(Producto.ExisteMarca(marca));
-            var ids = Producto.CreaProducto(codigo, "Cable USB", 1, marca, "", 2, 1500, 30, 19, 2321, 4, new System.Windows.Forms.ImageList(), 1);
+            var ids = Producto.CreaProducto(codigo, "Cable USB", 1, marca, "", 2, 1500, 30, 10, 2321, 4, new System.Windows.Forms.ImageList(), 1);
 
             Assert.True(Producto.ExisteProducto(codigo));
             Assert.True(Producto.ExisteProducto(ids[0]));
@@ -38,7 +38,7 @@ namespace DrasaNo.Tests
             Assert.Equal(marca, Producto.getProducto(ids[0]).Marca1.Nombre);
             int precio = ids[1];
             var lote = new electrondbEntities().Precio.Single(p => p.PrecioId == precio);
-            Assert.Equal(new object[] { ids[0], 4, 4, 0, 1500m }, new object[] { lote.Producto, lote.Cantidad, lote.CActual, lote.Valido, lote.Costo });
+            Assert.Equal(new object[] { ids[0], 4, 4, 0, 1500m, 10 }, new object[] { lote.Producto, lote.Cantidad, lote.CActual, lote.Valido, lote.Costo, lote.Impuesto });
             Assert.False(Producto.ExisteProducto(""));
             Assert.Throws<Exception>(() => Producto.getProducto(""));
         }

@@ -22,7 +22,9 @@ namespace DrasaNo.Tests
             int id = Datos.NuevoProveedor(rut, "Ferreteria Norte");
 
             Assert.True(Proveedor.ExisteProveedor(rut));
-            Assert.True(Proveedor.ExisteProveedor(rut.Insert(rut.Length - 5, ".").Insert(rut.Length - 8, ".")));
+            string conPuntos = rut.Insert(rut.Length - 5, ".").Insert(rut.Length - 8, ".");
+            Assert.True(Proveedor.ExisteProveedor(conPuntos));
+            Assert.Equal(id, Proveedor.getProveedor(conPuntos).ProveedorId);
             var proveedor = Proveedor.getProveedor(rut);
             Assert.Equal("Ferreteria Norte", proveedor.Nombre);
             Assert.Equal("Providencia", proveedor.Comuna1.NombreComuna);
@@ -30,6 +32,15 @@ namespace DrasaNo.Tests
             Assert.NotNull(proveedor.Creado);
             Assert.Equal(rut, Proveedor.getProveedor(id).Rut);
             Assert.Equal("Proveedor erroneo", Assert.Throws<Exception>(() => Proveedor.getProveedor(" ")).Message);
+        }
+
+        [Fact]
+        public void ProveedorCreadoConRutConPuntosSeEncuentraSinEllos()
+        {
+            string rut = Datos.RutNuevo();
+            int id = Datos.NuevoProveedor(rut.Insert(rut.Length - 5, ".").Insert(rut.Length - 8, "."), "Ferreteria Sur");
+            Assert.True(Proveedor.ExisteProveedor(rut));
+            Assert.Equal(id, Proveedor.getProveedor(rut).ProveedorId);
         }
 
         [Fact]

@@ -29,11 +29,10 @@ namespace DrasaNo.Class.Funciones.Compras
       try
       {
         Data.Producto producto = Productos.Producto.getProducto(IdProducto);
-        Data.Precio p = new Data.Precio();
-        Productos.Precio.GetPrecio(producto.ProductoId, MetodoDeValoracionDeInventario.PEPS);
+        Data.Precio p = Productos.Precio.GetPrecio(producto.ProductoId, MetodoDeValoracionDeInventario.PEPS);
 
-        // The list is recreated on every call, so the cart holds only the last item added.
-        carrito = new List<ProductoCarro>();
+        // The list is made on the first call; later calls add to it.
+        carrito = carrito ?? new List<ProductoCarro>();
         carrito.Add(new ProductoCarro
         {
           IdProducto = IdProducto,

@@ -22,13 +22,13 @@ namespace DrasaNo.Class.Funciones.Compras
             {
                 db = new electrondbEntities();
             }
-            // The next number is the count of existing purchases, not the highest id, so it
-            // depends on how many rows the Compra table holds.
+            // The next number is the highest CompraId so far (0 with no purchases). Every code
+            // already given is below its own order's id, so a deleted order can't make it repeat.
             var data = from o in db.Compra
-                       select o.CompraId;
-            // Pads to eight digits, so with 41 existing purchases the code is "00000041". Counts
+                       select (int?)o.CompraId;
+            // Pads to eight digits, so with 41 as the highest id the code is "00000041". Numbers
             // past eight digits come out longer.
-            return data.Count().ToString().PadLeft(8, '0');
+            return (data.Max() ?? 0).ToString().PadLeft(8, '0');
         }
         /// <summary>
         /// Each element of precios becomes one DetalleCompra row that references that price. An
@@ -51,8 +51,8 @@ namespace DrasaNo.Class.Funciones.Compras
                         try
                         {
 
-                            // GetCodCompra creates its own context, so the count it takes is read
-                            // outside this transaction.
+                            // GetCodCompra creates its own context, so the highest id it takes is
+                            // read outside this transaction.
                             var Orden = new Compra()
                             {
                                 Orden = GetCodCompra(),
@@ -83,9 +83,9 @@ namespace DrasaNo.Class.Funciones.Compras
                         catch (Exception x)
                         {
                             trns.Rollback();
-                            // Only the inner exception's text is passed on. The original exception
-                            // type and stack trace are lost.
-                            throw new Exception(x.InnerException.ToString());
+                            // Only the inner exception's text (or its own, when it has none) is
+                            // passed on. The original exception type is lost.
+                            throw new Exception((x.InnerException ?? x).ToString());
                         }
                     }
                 }
@@ -132,7 +132,7 @@ namespace DrasaNo.Class.Funciones.Compras
                         catch (Exception x)
                         {
                             trns.Rollback();
-                            throw new Exception(x.InnerException.ToString());
+                            throw new Exception((x.InnerException ?? x).ToString());
                         }
                     }
                 }
@@ -394,9 +394,9 @@ namespace DrasaNo.Class.Funciones.Compras
                             catch (Exception ex)
                             {
                                 trns.Rollback();
-                                // Only the inner exception's text is passed on, and the outer
-                                // catch then keeps just its message.
-                                throw new Exception(ex.InnerException.ToString());
+                                // Only the inner exception's text (or its own, when it has none) is
+                                // passed on, and the outer catch then keeps just its message.
+                                throw new Exception((ex.InnerException ?? ex).ToString());
                             }
                         }
 
@@ -431,7 +431,7 @@ namespace DrasaNo.Class.Funciones.Compras
                             catch (Exception ex)
                             {
                                 trns.Rollback();
-                                throw new Exception(ex.InnerException.ToString());
+                                throw new Exception((ex.InnerException ?? ex).ToString());
                             }
                         }
                     }

@@ -255,9 +255,9 @@ namespace DrasaNo.Class.Funciones.Productos
             catch (Exception e)
             {
               dbContextTransaction.Rollback();
-              // Rethrows with only the inner exception's text. If the failure has no inner
-              // exception, this line throws NullReferenceException instead.
-              throw new Exception(e.InnerException.ToString());
+              // Rethrows with only the inner exception's text, or the exception's own when it has
+              // no inner exception.
+              throw new Exception((e.InnerException ?? e).ToString());
             }
           }
         }
@@ -282,7 +282,7 @@ namespace DrasaNo.Class.Funciones.Productos
             catch (Exception e)
             {
               dbContextTransaction.Rollback();
-              throw new Exception(e.InnerException.ToString());
+              throw new Exception((e.InnerException ?? e).ToString());
             }
           }
         }
@@ -354,7 +354,7 @@ namespace DrasaNo.Class.Funciones.Productos
                 FechaCreado = DateTime.Now,
                 Costo = Convert.ToDecimal(costo),
                 Utilidad = utilidad,
-                Impuesto = 19,
+                Impuesto = Convert.ToInt32(impuesto),
                 PrecioVenta = Convert.ToDecimal(precventa),
                 Cantidad = cantidad,
                 CActual = cantidad,
@@ -382,7 +382,7 @@ namespace DrasaNo.Class.Funciones.Productos
             catch (Exception e)
             {
               dbContextTransaction.Rollback();
-              throw new Exception(e.InnerException.ToString());
+              throw new Exception((e.InnerException ?? e).ToString());
             }
           }
 
@@ -419,7 +419,7 @@ namespace DrasaNo.Class.Funciones.Productos
                 FechaCreado = DateTime.Now,
                 Costo = Convert.ToDecimal(costo),
                 Utilidad = utilidad,
-                Impuesto = 19,
+                Impuesto = Convert.ToInt32(impuesto),
                 PrecioVenta = Convert.ToDecimal(precventa),
                 Cantidad = cantidad,
                 CActual = cantidad,
@@ -445,7 +445,7 @@ namespace DrasaNo.Class.Funciones.Productos
             catch (Exception e)
             {
               dbContextTransaction.Rollback();
-              throw new Exception(e.InnerException.ToString());
+              throw new Exception((e.InnerException ?? e).ToString());
             }
           }
 

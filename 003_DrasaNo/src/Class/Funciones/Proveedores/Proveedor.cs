@@ -61,9 +61,8 @@ namespace DrasaNo.Class.Funciones.Proveedores
         }
 
         /// <summary>
-        /// Fetches a supplier by tax ID, or null if none matches. Unlike ExisteProveedor, dots are
-        /// not removed here, so the caller must pass the Rut in the stored form. A blank value
-        /// throws instead of returning null.
+        /// Fetches a supplier by tax ID, or null if none matches. As in ExisteProveedor, dots are
+        /// removed first. A blank value throws instead of returning null.
         /// </summary>
         public static DrasaNo.Data.Proveedor getProveedor(string rut)
         {
@@ -71,6 +70,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
             {
                 throw new Exception("Proveedor erroneo");
             }
+            rut = rut.Replace(".", "");
             Sesion ses = Sesion.GetInstace;
             electrondbEntities Dat;
 
@@ -282,7 +282,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
 
                             DrasaNo.Data.Proveedor Prov = new Data.Proveedor
                             {
-                                Rut = rut,
+                                Rut = rut.Replace(".", ""),
                                 Nombre = nombre,
                                 Giro = giro,
                                 Vendedor = vendedor,
@@ -305,9 +305,10 @@ namespace DrasaNo.Class.Funciones.Proveedores
                         catch (Exception ex)
                         {
                             // On any failure the insert is rolled back and no supplier is created.
-                            // The new exception carries only the inner exception's text.
+                            // The new exception carries only the inner exception's text, or the
+                            // exception's own when it has none.
                             Tran.Rollback();
-                            throw new Exception(ex.InnerException.ToString());
+                            throw new Exception((ex.InnerException ?? ex).ToString());
                         }
                     }
                 }
@@ -325,7 +326,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
 
                             DrasaNo.Data.Proveedor Prov = new Data.Proveedor
                             {
-                                Rut = rut,
+                                Rut = rut.Replace(".", ""),
                                 Nombre = nombre,
                                 Giro = giro,
                                 Vendedor = vendedor,
@@ -348,7 +349,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
                         catch (Exception ex)
                         {
                             Tran.Rollback();
-                            throw new Exception(ex.InnerException.ToString());
+                            throw new Exception((ex.InnerException ?? ex).ToString());
                         }
                     }
                 }
@@ -379,7 +380,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
                         {
                             DrasaNo.Data.Proveedor Prov = (from p in DB.Proveedor
                                                             where p.ProveedorId == ProveedorId
-                                                            select p).FirstOrDefault();
+                                                            select p).First();
 
                             // Only Activo and Inactivo change the flag; any other Estado value
                             // leaves the row as it was, but SaveChanges and Commit still run.
@@ -399,9 +400,9 @@ namespace DrasaNo.Class.Funciones.Proveedores
                         {
                             // The transaction is rolled back before rethrowing, so a failed save
                             // leaves the supplier's state unchanged. The new exception carries
-                            // only the inner exception's text.
+                            // only the inner exception's text, or its own when it has none.
                             Tran.Rollback();
-                            throw new Exception(ex.InnerException.ToString());
+                            throw new Exception((ex.InnerException ?? ex).ToString());
                         }
                     }
                 }
@@ -417,7 +418,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
                         {
                             DrasaNo.Data.Proveedor Prov = (from p in DB.Proveedor
                                                             where p.ProveedorId == ProveedorId
-                                                            select p).FirstOrDefault();
+                                                            select p).First();
 
                             if (estado == DrasaNo.Class.Funciones.Utiles.Estado.Activo)
                             {
@@ -434,7 +435,7 @@ namespace DrasaNo.Class.Funciones.Proveedores
                         catch (Exception ex)
                         {
                             Tran.Rollback();
-                            throw new Exception(ex.InnerException.ToString());
+                            throw new Exception((ex.InnerException ?? ex).ToString());
                         }
                     }
                 }
