@@ -51,7 +51,7 @@ namespace CentroVentas
 
         /// <summary>
         /// Id of the logged-in user, passed to the purchase, sale and supplier windows. It is 0
-        /// until the first successful login.
+        /// while no user is logged in.
         /// </summary>
         public Int32 IdUsuario;
 
@@ -416,19 +416,22 @@ namespace CentroVentas
         }
 
         /// <summary>
-        /// Modal login. IdUsuario and the user label change only when the dialog returns OK. On
-        /// cancel, IdUsuario keeps its previous value, and the label stays "LOGIN".
+        /// Modal login. IdUsuario and the user label are set only when the dialog returns OK. On
+        /// cancel, IdUsuario is 0, the label stays "LOGIN" and the menus but Archivo are disabled.
         /// </summary>
         private void Login()
         {
             var fLogin = new FrmLogin();
             Principal_Usuario.Text = "LOGIN";
-            if (fLogin.ShowDialog() == DialogResult.OK)
+            IdUsuario = 0;
+            var aceptado = fLogin.ShowDialog() == DialogResult.OK;
+            if (aceptado)
             {
                 var usr = new Usuarios(fLogin.usuario);
                 IdUsuario = usr.Id;
                 Principal_Usuario.Text = usr.Nombre;
             }
+            MenuProveedores.Enabled = MenuAdministracion.Enabled = MenuCompraVenta.Enabled = aceptado;
         }
 
         private void SplashScreen()
@@ -523,9 +526,9 @@ namespace CentroVentas
             {
                 // Every MDI child is disposed before the new login, so the next user does not
                 // inherit windows opened with the previous IdUsuario.
-                for (var i = 0; i < MdiChildren.Length; i++)
+                foreach (var hijo in MdiChildren)
                 {
-                    MdiChildren[i].Dispose();
+                    hijo.Dispose();
                 }
                 Login();
             }
@@ -653,9 +656,9 @@ namespace CentroVentas
             {
                 // Same teardown as the disconnect button: the open child windows are disposed, and
                 // then the login is shown again.
-                for (var i = 0; i < MdiChildren.Length; i++)
+                foreach (var hijo in MdiChildren)
                 {
-                    MdiChildren[i].Dispose();
+                    hijo.Dispose();
                 }
                 Login();
             }

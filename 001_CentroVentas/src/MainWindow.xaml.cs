@@ -102,11 +102,12 @@ namespace CentroVentas
                     MessageBox.Show("La base de datos no se encuentra disponible.");
                     Application.Current.Shutdown();
                 }
-                
+                conn.Dispose();
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                Application.Current.Shutdown();
             }
   
         }

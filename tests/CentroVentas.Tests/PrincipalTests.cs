@@ -58,19 +58,25 @@ namespace CentroVentas.Tests
             }
         }
 
-        [Fact]
-        public void Principal_CerrarSesion_CierraSusVentanasYPideLogin()
+        [Theory]
+        [InlineData("cerrarSesiónToolStripMenuItem")]
+        [InlineData("Principal_Botones_Desconectar")]
+        public void Principal_CerrarSesion_CierraSusVentanasYPideLogin(string boton)
         {
             using (var frm = Abrir())
             {
-                Item(frm, "ventaToolStripMenuItem").PerformClick();
+                foreach (var menu in new[] { "ventaToolStripMenuItem", "MenuProveedoresAdministracionDeProveedores", "MenuAdministracionUsuariosAdministracionDePermisos" })
+                    Item(frm, menu).PerformClick();
                 Form login = null;
 
-                Ventanas.Ejecutar(() => Item(frm, "cerrarSesiónToolStripMenuItem").PerformClick(), f => { login = f; f.Close(); });
+                // The login is cancelled: nobody is logged in afterwards.
+                Ventanas.Ejecutar(() => Item(frm, boton).PerformClick(), f => { login = f; f.Close(); });
 
                 Assert.IsType<FrmLogin>(login);
                 Assert.Empty(frm.MdiChildren);
                 Assert.Equal("LOGIN", Item(frm, "Principal_Usuario").Text);
+                Assert.Equal(0, frm.IdUsuario);
+                Assert.False(Item(frm, "MenuCompraVenta").Enabled);
             }
         }
     }

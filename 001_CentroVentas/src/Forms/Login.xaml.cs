@@ -20,10 +20,12 @@ namespace CentroVentas.Forms
         public Login()
         {
             InitializeComponent();
+            chkServer.Unchecked += chkServer_Checked;
         }
         public Login(string rut)
         {
             InitializeComponent();
+            chkServer.Unchecked += chkServer_Checked;
             if (string.IsNullOrWhiteSpace(rut))
             {
                 txtUsuario.Text = "";
@@ -274,7 +276,7 @@ namespace CentroVentas.Forms
 
 
         /// <summary>
-        /// Wired only to Checked, so this always writes true.
+        /// Wired to Checked and, in the constructors, to Unchecked, so the session follows the box.
         /// </summary>
         private void chkServer_Checked(object sender, RoutedEventArgs e)
         {

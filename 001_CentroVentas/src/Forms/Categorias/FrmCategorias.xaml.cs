@@ -112,8 +112,8 @@ namespace CentroVentas.Forms.Categorias
 
         /// <summary>
         /// Refills the subcategory list for the selected category. When the selected row cannot be
-        /// read (for example after Items.Clear leaves no selection), it falls back to the
-        /// subcategories of Categoria.GetFirstItemCategoria().
+        /// read (for example after Items.Clear leaves no selection), _item and the list fall back
+        /// to Categoria.GetFirstItemCategoria() and its subcategories.
         /// </summary>
         private void CategoriasList_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -146,7 +146,8 @@ namespace CentroVentas.Forms.Categorias
             }
             catch (Exception)
             {
-                var SubCategoriaList = Categoria.GetSubCategorias(Categoria.GetFirstItemCategoria());
+                _item = Categoria.GetFirstItemCategoria();
+                var SubCategoriaList = Categoria.GetSubCategorias(_item);
                 foreach (SubcategoriaProducto item in SubCategoriaList)
                 {
                     SubcategoriaProducto subcategoriaProducto = item;

@@ -12,7 +12,7 @@ namespace CentroVentas.Forms.Compras
     /// </summary>
     public partial class FrmVerCompraReporte : Page
     {
-        public FrmVerCompraReporte()
+        public FrmVerCompraReporte(string orden)
         {
             InitializeComponent();
 
@@ -20,11 +20,11 @@ namespace CentroVentas.Forms.Compras
             {
                 rpv.Reset();
                 rpv.ProcessingMode = ProcessingMode.Local;     
-                // The report file is read from a fixed absolute path; if it is missing, the
-                // exception is shown in the catch below.
-                rpv.LocalReport.ReportPath = @"C:\Users\DaltaVex\Desktop\CentroVentas\Reports\Compra.rdlc";
-                // The "Orden" parameter is always "3", whichever order is being viewed.
-                ReportParameter parameter = new ReportParameter("Orden", "3");
+                // The report file is read from Reports\Compra.rdlc beside the program; if it is
+                // missing, the exception is shown in the catch below.
+                rpv.LocalReport.ReportPath = AppDomain.CurrentDomain.BaseDirectory + @"Reports\Compra.rdlc";
+                // The "Orden" parameter is the order being viewed.
+                ReportParameter parameter = new ReportParameter("Orden", orden);
                 rpv.LocalReport.SetParameters(parameter);
                 rpv.RefreshReport();
             }

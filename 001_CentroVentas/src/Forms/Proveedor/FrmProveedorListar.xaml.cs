@@ -29,18 +29,19 @@ namespace CentroVentas.Forms.Proveedor
         {
             if (string.IsNullOrWhiteSpace(txtBuscar.Text))
             {
-                Grilla.DataContext = DrasaNo.Class.Funciones.Proveedores.Proveedor.getProveedoresList(true);
+                Grilla.DataContext = DrasaNo.Class.Funciones.Proveedores.Proveedor.getProveedoresList(!Convert.ToBoolean(chkVisible.IsChecked));
             }
             else
             {
-                Grilla.DataContext = DrasaNo.Class.Funciones.Proveedores.Proveedor.getProveedoresList(txtBuscar.Text,true);
+                Grilla.DataContext = DrasaNo.Class.Funciones.Proveedores.Proveedor.getProveedoresList(txtBuscar.Text, !Convert.ToBoolean(chkVisible.IsChecked));
             }
 
         }
 
         private void Page_Loaded(object sender, RoutedEventArgs e)
         {
-            Grilla.DataContext = DrasaNo.Class.Funciones.Proveedores.Proveedor.getProveedoresList(true);
+            // Loads the list for the text already in the search box, as TextChanged does.
+            txtBuscar_TextChanged(sender, null);
         }
 
         private void MenuModificarDatos_Click(object sender, RoutedEventArgs e)
@@ -50,6 +51,10 @@ namespace CentroVentas.Forms.Proveedor
 
         private void ActivarProveedor_Click(object sender, RoutedEventArgs e)
         {
+            if (Grilla.SelectedIndex == -1)
+            {
+                return;
+            }
 
             BackgroundWorker bkActivar = new BackgroundWorker();
 
@@ -92,6 +97,11 @@ namespace CentroVentas.Forms.Proveedor
         /// </summary>
         private void DesactivarProveedor_Click(object sender, RoutedEventArgs e)
         {
+            if (Grilla.SelectedIndex == -1)
+            {
+                return;
+            }
+
             BackgroundWorker bkActivar = new BackgroundWorker();
 
             bkActivar.DoWork += delegate(object o, DoWorkEventArgs ea)

@@ -106,11 +106,10 @@ namespace CentroVentas.Forms.Venta
                             else
                             {
 
-                                // The product is looked up again by the text in txtProducto, which
-                                // may have been edited after Enter set _idProducto, so the code,
-                                // bar code and description can belong to another product than
-                                // IdProd.
-                                DrasaNo.Data.Producto prod = Producto.getProducto(txtProducto.Text);
+                                // The product is looked up again by _idProducto, the one Enter
+                                // confirmed, so the bar code and description match IdProd even if
+                                // txtProducto was edited since.
+                                DrasaNo.Data.Producto prod = Producto.getProducto(_idProducto);
 
                                 DetalleCarrito detalleC = new DetalleCarrito();
                                 detalleC.IdProd = _idProducto;

@@ -31,6 +31,7 @@ namespace CentroVentas.Funciones.Compras
             {
                 RecargarGrilla();
             }
+            com.Dispose();
         }
 
         private void FrmCompras_Load(object sender, EventArgs e)
@@ -80,6 +81,9 @@ namespace CentroVentas.Funciones.Compras
 
             // Prints one uncollated copy; a page range of 0, 0 prints all pages.
             oRep3.PrintToPrinter(1, false, 0, 0);
+            // Closed once printed, so the loaded report does not keep its print job.
+            oRep3.Close();
+            oRep3.Dispose();
         }
     }
 }

@@ -320,6 +320,7 @@ namespace CentroVentas.Funciones.Compras
                 dsProductos.Tables["Productos"].Rows.Add(dr);
                 ActualizarGrilla();
             }
+            pro.Dispose();
         }
 
         /// <summary>
