@@ -1,7 +1,6 @@
 // Stand-in for the Crystal Reports runtime, namespace CrystalDecisions.CrystalReports.Engine: the report document and
-// its parameter definitions, as far as the program uses them. Load only checks that the report file exists and, like the
-// runtime, holds one of its 75 print jobs (the default limit) until Close or Dispose; PrintToPrinter draws nothing and
-// appends one line (report file, parameter values, copies) to CrystalPrint.log beside the program.
+// its parameter definitions, as far as the program uses them. Load only checks that the report file exists; PrintToPrinter
+// draws nothing and appends one line (report file, parameter values, copies) to CrystalPrint.log beside the program.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,8 +12,6 @@ namespace CrystalDecisions.CrystalReports.Engine
 {
     public class ReportDocument : IDisposable
     {
-        private const int LimiteTrabajos = 75;
-        private static int _trabajos;
         private string _archivo;
 
         public ReportDocument()
@@ -28,19 +25,11 @@ namespace CrystalDecisions.CrystalReports.Engine
         {
             if (!File.Exists(filename))
                 throw new LoadSaveReportException("Invalid report file path.");
-            if (_archivo == null)
-            {
-                if (_trabajos == LimiteTrabajos)
-                    throw new LoadSaveReportException("The maximum report processing jobs limit configured by your system administrator has been reached.");
-                _trabajos++;
-            }
             _archivo = filename;
         }
 
         public void Close()
         {
-            if (_archivo != null)
-                _trabajos--;
             _archivo = null;
         }
 

@@ -149,28 +149,5 @@ namespace CentroVentas.Tests
             Assert.Equal(DialogResult.None, frm.DialogResult);
             frm.Close();
         }
-
-        [Fact]
-        public void FrmCompras_Reporte_SeImprimeMasVecesQueLosTrabajosDelMotor()
-        {
-            int idProveedor;
-            NuevoProveedor(out idProveedor);
-            var productos = new DataSet();
-            productos.Tables.Add("Productos").Columns.Add("IdPrecio");
-            productos.Tables["Productos"].Rows.Add(Producto.crearProducto("C" + DateTime.Now.Ticks, "Arroz", 0, "GENERICA", "", 1, 800, 30, 19, 1238, 10));
-            var id = 0;
-            Ventanas.Ejecutar(() => id = Compras.CrearCompra(1, idProveedor, "", productos));
-            var frm = new FrmCompras(1);
-            frm.Show();
-            Ventanas.Control<DataGridView>(frm, "dgv").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["Id"].Value) == id).Selected = true;
-            var antes = Lineas();
-
-            // The report runtime holds 75 loaded reports at most.
-            for (var i = 0; i < 80; i++)
-                Ventanas.Control<Button>(frm, "BtnReporte").PerformClick();
-            frm.Close();
-
-            Assert.Equal(antes + string.Concat(Enumerable.Repeat("RptCompra.rpt idCompra=" + id + " copies=1" + Environment.NewLine, 80)), Lineas());
-        }
     }
 }

@@ -28,6 +28,8 @@ namespace CentroVentas.Clases
             crParameterFieldDefinition.ApplyCurrentValues(crParameterValues);
 
             oRep.PrintToPrinter(1, false, 0, 0);
+            oRep.Close();
+            oRep.Dispose();
         }
     }
 }
