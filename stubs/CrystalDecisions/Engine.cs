@@ -10,7 +10,7 @@ using CrystalDecisions.Shared;
 
 namespace CrystalDecisions.CrystalReports.Engine
 {
-    public class ReportDocument
+    public class ReportDocument : IDisposable
     {
         private string _archivo;
 
@@ -26,6 +26,16 @@ namespace CrystalDecisions.CrystalReports.Engine
             if (!File.Exists(filename))
                 throw new LoadSaveReportException("Invalid report file path.");
             _archivo = filename;
+        }
+
+        public void Close()
+        {
+            _archivo = null;
+        }
+
+        public void Dispose()
+        {
+            Close();
         }
 
         public void PrintToPrinter(int nCopies, bool collated, int startPageN, int endPageN)
