@@ -20,12 +20,10 @@ namespace CentroVentas.Forms
         public Login()
         {
             InitializeComponent();
-            chkServer.Unchecked += chkServer_Checked;
         }
         public Login(string rut)
         {
             InitializeComponent();
-            chkServer.Unchecked += chkServer_Checked;
             if (string.IsNullOrWhiteSpace(rut))
             {
                 txtUsuario.Text = "";
@@ -276,7 +274,7 @@ namespace CentroVentas.Forms
 
 
         /// <summary>
-        /// Wired to Checked and, in the constructors, to Unchecked, so the session follows the box.
+        /// Wired to Checked and Unchecked, so the session follows the box.
         /// </summary>
         private void chkServer_Checked(object sender, RoutedEventArgs e)
         {
