@@ -181,9 +181,9 @@ namespace CentroVentas.Forms.Proveedor
             {
                 String value = e.AddedItems[0].ToString();
                 cboComuna.Items.Clear();
-                foreach (String provincia in ubi.GetComunas(value))
+                foreach (String comuna in ubi.GetComunas(value))
                 {
-                    cboComuna.Items.Add(provincia);
+                    cboComuna.Items.Add(comuna);
                 }
                 cboComuna.SelectedIndex = 0;
             }
