@@ -80,8 +80,8 @@ namespace CentroVentas.Forms
                                 {
                                     // The user id goes into the shared session before Principal is
                                     // constructed, so it is already set when that page is built.
-                                    Sesion Local = Sesion.GetInstace;
-                                    Local.IdUsuario = Convert.ToInt32(user.UsuarioId);
+                                    Sesion sesion = Sesion.GetInstace;
+                                    sesion.IdUsuario = Convert.ToInt32(user.UsuarioId);
                                     // Needs a navigation host such as a Frame. Without one,
                                     // GetNavigationService returns null and the call throws into
                                     // the catch below.
@@ -148,8 +148,8 @@ namespace CentroVentas.Forms
                                 {
                                     if (Convert.ToInt32(user.Estado) == 1)
                                     {
-                                        Sesion Local = Sesion.GetInstace;
-                                        Local.IdUsuario = Convert.ToInt32(user.UsuarioId);
+                                        Sesion sesion = Sesion.GetInstace;
+                                        sesion.IdUsuario = Convert.ToInt32(user.UsuarioId);
                                         NavigationService.GetNavigationService(this).Navigate(new Principal());
                                     }
                                     else
@@ -219,8 +219,8 @@ namespace CentroVentas.Forms
                                 {
                                     if (Convert.ToInt32(user.Estado) == 1)
                                     {
-                                        Sesion Local = Sesion.GetInstace;
-                                        Local.IdUsuario = Convert.ToInt32(user.UsuarioId);
+                                        Sesion sesion = Sesion.GetInstace;
+                                        sesion.IdUsuario = Convert.ToInt32(user.UsuarioId);
                                         NavigationService.GetNavigationService(this).Navigate(new Principal());
                                     }
                                     else
