@@ -76,12 +76,12 @@ namespace CentroVentas.Forms
                             {
                                 // Only Estado 1 may enter; any other value gets the no-access
                                 // message.
-                                if (Convert.ToInt32(user.Estado) == 1)
+                                if (user.Estado == 1)
                                 {
                                     // The user id goes into the shared session before Principal is
                                     // constructed, so it is already set when that page is built.
                                     Sesion sesion = Sesion.GetInstace;
-                                    sesion.IdUsuario = Convert.ToInt32(user.UsuarioId);
+                                    sesion.IdUsuario = user.UsuarioId;
                                     // Needs a navigation host such as a Frame. Without one,
                                     // GetNavigationService returns null and the call throws into
                                     // the catch below.
@@ -146,10 +146,10 @@ namespace CentroVentas.Forms
                                 DrasaNo.Data.Usuario user = DrasaNo.Class.Funciones.Usuarios.Usuario.getUsuario(txtUsuario.Text);
                                 if (user.Password == Encrypter.generarClaveSHA512(txtPass.Password))
                                 {
-                                    if (Convert.ToInt32(user.Estado) == 1)
+                                    if (user.Estado == 1)
                                     {
                                         Sesion sesion = Sesion.GetInstace;
-                                        sesion.IdUsuario = Convert.ToInt32(user.UsuarioId);
+                                        sesion.IdUsuario = user.UsuarioId;
                                         NavigationService.GetNavigationService(this).Navigate(new Principal());
                                     }
                                     else
@@ -217,10 +217,10 @@ namespace CentroVentas.Forms
                                 DrasaNo.Data.Usuario user = DrasaNo.Class.Funciones.Usuarios.Usuario.getUsuario(txtUsuario.Text);
                                 if (user.Password == Encrypter.generarClaveSHA512(txtPass.Password))
                                 {
-                                    if (Convert.ToInt32(user.Estado) == 1)
+                                    if (user.Estado == 1)
                                     {
                                         Sesion sesion = Sesion.GetInstace;
-                                        sesion.IdUsuario = Convert.ToInt32(user.UsuarioId);
+                                        sesion.IdUsuario = user.UsuarioId;
                                         NavigationService.GetNavigationService(this).Navigate(new Principal());
                                     }
                                     else
