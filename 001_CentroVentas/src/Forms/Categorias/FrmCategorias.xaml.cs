@@ -18,7 +18,7 @@ namespace CentroVentas.Forms.Categorias
         /// Id of the category selected in CategoriasList; new subcategories are created under it.
         /// Stays 0 until a selection has been parsed.
         /// </summary>
-        private int _item = 0;
+        private int _idCategoria = 0;
         public FrmCategorias()
         {
             InitializeComponent();
@@ -70,12 +70,12 @@ namespace CentroVentas.Forms.Categorias
             }
             else
             {
-                // Uses _item, so the subcategory goes to whichever category was last selected.
-                if (!Categoria.ExisteSubCategoria(txtNombreSubCategoria.Text, this._item))
+                // Uses _idCategoria, so the subcategory goes to whichever category was last selected.
+                if (!Categoria.ExisteSubCategoria(txtNombreSubCategoria.Text, this._idCategoria))
                 {
                     try
                     {
-                        Categoria.CrearSubCategoria(txtNombreSubCategoria.Text, this._item);
+                        Categoria.CrearSubCategoria(txtNombreSubCategoria.Text, this._idCategoria);
                         GetCategorias();
                     }
                     catch (Exception ex)
@@ -95,7 +95,7 @@ namespace CentroVentas.Forms.Categorias
 
         /// <summary>
         /// Rebuilds the category list from storage and selects the first row, which raises
-        /// SelectionChanged and so reloads the subcategory list and _item.
+        /// SelectionChanged and so reloads the subcategory list and _idCategoria.
         /// </summary>
         private void GetCategorias()
         {
@@ -112,7 +112,7 @@ namespace CentroVentas.Forms.Categorias
 
         /// <summary>
         /// Refills the subcategory list for the selected category. When the selected row cannot be
-        /// read (for example after Items.Clear leaves no selection), _item and the list fall back
+        /// read (for example after Items.Clear leaves no selection), _idCategoria and the list fall back
         /// to Categoria.GetFirstItemCategoria() and its subcategories.
         /// </summary>
         private void CategoriasList_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -135,7 +135,7 @@ namespace CentroVentas.Forms.Categorias
                 List<string> info = DrasaNo.Class.Funciones.Proveedores.Proveedor.LeerProveedorJson(class_split);
                 // Takes the first value read, which is the Id because IdCategoria is the first
                 // member of the row object.
-                _item = Convert.ToInt32(info[0].ToString());
+                _idCategoria = Convert.ToInt32(info[0].ToString());
                 var SubCategoriaList = Categoria.GetSubCategorias(Convert.ToInt32(info[0].ToString()));
                 foreach (SubcategoriaProducto item in SubCategoriaList)
                 {
@@ -146,8 +146,8 @@ namespace CentroVentas.Forms.Categorias
             }
             catch (Exception)
             {
-                _item = Categoria.GetFirstItemCategoria();
-                var SubCategoriaList = Categoria.GetSubCategorias(_item);
+                _idCategoria = Categoria.GetFirstItemCategoria();
+                var SubCategoriaList = Categoria.GetSubCategorias(_idCategoria);
                 foreach (SubcategoriaProducto item in SubCategoriaList)
                 {
                     SubcategoriaProducto subcategoriaProducto = item;
