@@ -126,13 +126,13 @@ namespace CentroVentas.Forms.Categorias
                 // the replacements below turn that into
                 // {"IdCategoria":"3","NombreCategoria":"Bebidas"} so it can be read as JSON. A
                 // name containing ", " or " = " would change the result.
-                string class_split = CategoriasList.SelectedItem.ToString();
-                class_split = class_split.Replace(", ", "\",\"");
-                class_split = class_split.Replace("{ ", "{\"");
-                class_split = class_split.Replace(" = ", "\":\"");
-                class_split = class_split.Replace(" }", "\"}");
+                string objeto_fila = CategoriasList.SelectedItem.ToString();
+                objeto_fila = objeto_fila.Replace(", ", "\",\"");
+                objeto_fila = objeto_fila.Replace("{ ", "{\"");
+                objeto_fila = objeto_fila.Replace(" = ", "\":\"");
+                objeto_fila = objeto_fila.Replace(" }", "\"}");
 
-                List<string> info = DrasaNo.Class.Funciones.Proveedores.Proveedor.LeerProveedorJson(class_split);
+                List<string> info = DrasaNo.Class.Funciones.Proveedores.Proveedor.LeerProveedorJson(objeto_fila);
                 // Takes the first value read, which is the Id because IdCategoria is the first
                 // member of the row object.
                 _idCategoria = Convert.ToInt32(info[0].ToString());
