@@ -139,8 +139,7 @@ namespace CentroVentas.Forms.Categorias
                 var SubCategoriaList = Categoria.GetSubCategorias(Convert.ToInt32(info[0].ToString()));
                 foreach (SubcategoriaProducto item in SubCategoriaList)
                 {
-                    SubcategoriaProducto subcategoriaProducto = item;
-                    SubcategoriasList.Items.Add(new { subcategoriaProducto.IdSubcategoria, subcategoriaProducto.NombreSubcategoria });
+                    SubcategoriasList.Items.Add(new { item.IdSubcategoria, item.NombreSubcategoria });
                 }
                 SubcategoriasList.SelectedIndex = 0;
             }
@@ -150,8 +149,7 @@ namespace CentroVentas.Forms.Categorias
                 var SubCategoriaList = Categoria.GetSubCategorias(_idCategoria);
                 foreach (SubcategoriaProducto item in SubCategoriaList)
                 {
-                    SubcategoriaProducto subcategoriaProducto = item;
-                    SubcategoriasList.Items.Add(new { subcategoriaProducto.IdSubcategoria, subcategoriaProducto.NombreSubcategoria });
+                    SubcategoriasList.Items.Add(new { item.IdSubcategoria, item.NombreSubcategoria });
                 }
                 SubcategoriasList.SelectedIndex = 0;
             }
