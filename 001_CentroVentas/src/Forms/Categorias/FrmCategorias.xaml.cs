@@ -135,8 +135,8 @@ namespace CentroVentas.Forms.Categorias
                 List<string> info = DrasaNo.Class.Funciones.Proveedores.Proveedor.LeerProveedorJson(objeto_fila);
                 // Takes the first value read, which is the Id because IdCategoria is the first
                 // member of the row object.
-                _idCategoria = Convert.ToInt32(info[0].ToString());
-                var SubCategoriaList = Categoria.GetSubCategorias(Convert.ToInt32(info[0].ToString()));
+                _idCategoria = Convert.ToInt32(info[0]);
+                var SubCategoriaList = Categoria.GetSubCategorias(Convert.ToInt32(info[0]));
                 foreach (SubcategoriaProducto item in SubCategoriaList)
                 {
                     SubcategoriasList.Items.Add(new { item.IdSubcategoria, item.NombreSubcategoria });
