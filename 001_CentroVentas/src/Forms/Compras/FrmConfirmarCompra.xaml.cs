@@ -31,7 +31,7 @@ namespace CentroVentas.Forms.Compras
                     {
                         _compra = true;
                         var compras = DrasaNo.Class.Funciones.Compras.Compras.GetCompra(txtCod.Text);
-                        txtOrden.Text = compras.Orden.ToString();
+                        txtOrden.Text = compras.Orden;
                         txtEstado.Text = compras.Estado1.EstadoDescripcion;
                         // FechaPedido is nullable; .Value throws if the order has no date.
                         txtFechaOrden.Text = compras.FechaPedido.Value.ToString();
@@ -40,7 +40,7 @@ namespace CentroVentas.Forms.Compras
                         // by the typed code.
                         txtTotalOrden.Text = DrasaNo.Class.Core.Currency.formatearMoneda(DrasaNo.Class.Funciones.Compras.Compras.GetTotalCompra(txtOrden.Text));
 
-                        txtRutProveedor.Text = compras.Proveedor1.Rut.ToString();
+                        txtRutProveedor.Text = compras.Proveedor1.Rut;
                         txtNombreProveedor.Text = compras.Proveedor1.Nombre;
                         txtDireccionProveedor.Text = compras.Proveedor1.Direccion1 + " " + compras.Proveedor1.Direccion2 + ", " + compras.Proveedor1.Comuna1.NombreComuna;
                         txtContactoProveedor.Text = compras.Proveedor1.Vendedor;
