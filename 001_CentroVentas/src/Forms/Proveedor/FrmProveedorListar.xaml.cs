@@ -102,9 +102,9 @@ namespace CentroVentas.Forms.Proveedor
                 return;
             }
 
-            BackgroundWorker bkActivar = new BackgroundWorker();
+            BackgroundWorker bkDesactivar = new BackgroundWorker();
 
-            bkActivar.DoWork += delegate(object o, DoWorkEventArgs ea)
+            bkDesactivar.DoWork += delegate(object o, DoWorkEventArgs ea)
             {
                 for (int i = 0; i < 100; i++)
                 {
@@ -112,7 +112,7 @@ namespace CentroVentas.Forms.Proveedor
                 }
 
             };
-            bkActivar.RunWorkerCompleted += delegate(object o, RunWorkerCompletedEventArgs ea)
+            bkDesactivar.RunWorkerCompleted += delegate(object o, RunWorkerCompletedEventArgs ea)
             {
                 string objeto_fila = Grilla.Items.GetItemAt(Grilla.SelectedIndex).ToString();
                 objeto_fila = objeto_fila.Replace(", ", "\",\"");
@@ -127,7 +127,7 @@ namespace CentroVentas.Forms.Proveedor
                 Busy.IsBusy = false;
             };
             Busy.IsBusy = true;
-            bkActivar.RunWorkerAsync();
+            bkDesactivar.RunWorkerAsync();
         }
 
         private void chkVisible_Click(object sender, RoutedEventArgs e)
