@@ -32,18 +32,18 @@ namespace CentroVentas.Clases.Funciones
             try
             {
                 DataBase db = DataBase.GetInstance();
-                DataSet array = new DataSet();
+                DataSet ds = new DataSet();
 
                 // The shared adapter's SelectCommand is replaced on every query, so each member
                 // reads through whichever command it assigned last.
                 db.dadap.SelectCommand = new SqlCommand("SELECT compra.id FROM compra WHERE orden = @orden", db.Conn);
                 db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@orden", System.Data.SqlDbType.VarChar)).Value = orden;
-                db.dadap.Fill(array, "idcompra");
+                db.dadap.Fill(ds, "idcompra");
 
                 // A code with no matching row leaves the table empty, so Rows[0] throws and the
                 // caller sees only "No existe codigo de compra." Any other failure, such as a lost
                 // connection or a non-numeric id, gets the same message.
-                this._id = Convert.ToInt32(array.Tables["idcompra"].Rows[0].ItemArray[0]);
+                this._id = Convert.ToInt32(ds.Tables["idcompra"].Rows[0].ItemArray[0]);
             }
             catch (Exception e)
             {
@@ -68,12 +68,12 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
-                    DataSet array = new DataSet();
+                    DataSet ds = new DataSet();
                     db.dadap.SelectCommand = new SqlCommand("SELECT compra.usuario FROM compra WHERE compra.id = @id", db.Conn);
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", System.Data.SqlDbType.Int)).Value = Id;
-                    db.dadap.Fill(array, "IdUsuario");
+                    db.dadap.Fill(ds, "IdUsuario");
 
-                    string usuario = array.Tables["IdUsuario"].Rows[0].ItemArray[0].ToString();
+                    string usuario = ds.Tables["IdUsuario"].Rows[0].ItemArray[0].ToString();
 
                     return Convert.ToInt32(usuario);
                 }
@@ -95,15 +95,15 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
-                    DataSet array = new DataSet();
+                    DataSet ds = new DataSet();
                     // The name is built in SQL as rut + ' - ' + nombreReal, for example "R - N".
                     // If either column is NULL the whole expression is NULL and the property
                     // returns an empty string.
                     db.dadap.SelectCommand = new SqlCommand("SELECT rut + ' - ' + nombreReal FROM usuario,compra WHERE usuario.id = compra.usuario AND compra.id = @id", db.Conn);
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", System.Data.SqlDbType.Int)).Value = Id;
-                    db.dadap.Fill(array, "Usuario");
+                    db.dadap.Fill(ds, "Usuario");
 
-                    return array.Tables["Usuario"].Rows[0].ItemArray[0].ToString();
+                    return ds.Tables["Usuario"].Rows[0].ItemArray[0].ToString();
                 }
                 catch (Exception ex)
                 {
@@ -121,12 +121,12 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
-                    DataSet array = new DataSet();
+                    DataSet ds = new DataSet();
                     db.dadap.SelectCommand = new SqlCommand("SELECT compra.orden FROM compra WHERE compra.id = @id", db.Conn);
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", System.Data.SqlDbType.Int)).Value = Id;
-                    db.dadap.Fill(array, "Orden");
+                    db.dadap.Fill(ds, "Orden");
 
-                    return array.Tables["Orden"].Rows[0].ItemArray[0].ToString();
+                    return ds.Tables["Orden"].Rows[0].ItemArray[0].ToString();
                 }
                 catch (Exception ex)
                 {
@@ -144,13 +144,13 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
-                    DataSet array = new DataSet();
+                    DataSet ds = new DataSet();
                     db.dadap.SelectCommand = new SqlCommand("SELECT compra.proveedor FROM compra WHERE compra.id = @id", db.Conn);
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", System.Data.SqlDbType.Int)).Value = Id;
-                    db.dadap.Fill(array, "proveedor");
+                    db.dadap.Fill(ds, "proveedor");
 
                     // Each read builds a new Proveedores from the stored supplier id.
-                    return new Proveedores(Convert.ToInt32(array.Tables["proveedor"].Rows[0].ItemArray[0].ToString()));
+                    return new Proveedores(Convert.ToInt32(ds.Tables["proveedor"].Rows[0].ItemArray[0].ToString()));
                 }
                 catch (Exception ex)
                 {
@@ -168,12 +168,12 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
-                    DataSet array = new DataSet();
+                    DataSet ds = new DataSet();
                     db.dadap.SelectCommand = new SqlCommand("SELECT compra.comentarios FROM compra WHERE compra.id = @id", db.Conn);
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", System.Data.SqlDbType.Int)).Value = Id;
-                    db.dadap.Fill(array, "comentarios");
+                    db.dadap.Fill(ds, "comentarios");
 
-                    return array.Tables["comentarios"].Rows[0].ItemArray[0].ToString();
+                    return ds.Tables["comentarios"].Rows[0].ItemArray[0].ToString();
                 }
                 catch (Exception ex)
                 {
@@ -211,14 +211,14 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
-                    DataSet array = new DataSet();
+                    DataSet ds = new DataSet();
                     db.dadap.SelectCommand = new SqlCommand("SELECT compra.fechapedido FROM compra WHERE compra.id = @id", db.Conn);
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", System.Data.SqlDbType.Int)).Value = Id;
-                    db.dadap.Fill(array, "fechapedido");
+                    db.dadap.Fill(ds, "fechapedido");
 
                     // The value goes through a string and back, so parsing depends on the current
                     // culture. A NULL date becomes an empty string and throws.
-                    return Convert.ToDateTime(array.Tables["fechapedido"].Rows[0].ItemArray[0].ToString());
+                    return Convert.ToDateTime(ds.Tables["fechapedido"].Rows[0].ItemArray[0].ToString());
                 }
                 catch (Exception ex)
                 {
@@ -236,14 +236,14 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
-                    DataSet array = new DataSet();
+                    DataSet ds = new DataSet();
                     db.dadap.SelectCommand = new SqlCommand("SELECT compra.estado FROM compra WHERE compra.id = @id", db.Conn);
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", System.Data.SqlDbType.Int)).Value = Id;
-                    db.dadap.Fill(array, "estado");
+                    db.dadap.Fill(ds, "estado");
 
                     // Only a stored 1 counts as confirmed; 0 or any other number reads as false,
                     // and NULL throws on conversion.
-                    if (Convert.ToInt32(array.Tables["estado"].Rows[0].ItemArray[0].ToString()) == 1)
+                    if (Convert.ToInt32(ds.Tables["estado"].Rows[0].ItemArray[0].ToString()) == 1)
                     { return true; }
                     return false;
                 }
@@ -278,12 +278,12 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
-                    DataSet array = new DataSet();
+                    DataSet ds = new DataSet();
                     db.dadap.SelectCommand = new SqlCommand("SELECT SUM(precio.costo * precio.cantidad) FROM precio,detallecompra WHERE detallecompra.idprecio = precio.id AND detallecompra.idcompra = @id", db.Conn);
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", System.Data.SqlDbType.Int)).Value = Id;
-                    db.dadap.Fill(array, "total");
+                    db.dadap.Fill(ds, "total");
 
-                    return Convert.ToDouble(array.Tables[0].Rows[0].ItemArray[0].ToString());
+                    return Convert.ToDouble(ds.Tables[0].Rows[0].ItemArray[0].ToString());
                 }
                 catch (Exception ex)
                 {
@@ -301,14 +301,14 @@ namespace CentroVentas.Clases.Funciones
             {
                 try
                 {
-                    DataSet array = new DataSet();
+                    DataSet ds = new DataSet();
                     db.dadap.SelectCommand = new SqlCommand("SELECT SUM(precio.cantidad) FROM precio,detallecompra WHERE detallecompra.idprecio = precio.id AND detallecompra.idcompra = @id", db.Conn);
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", System.Data.SqlDbType.Int)).Value = Id;
-                    db.dadap.Fill(array, "Cantidad");
+                    db.dadap.Fill(ds, "Cantidad");
 
                     // As with Total, a purchase with no detail rows makes SUM return NULL, which
                     // fails to convert and throws instead of giving 0.
-                    return Convert.ToInt32(array.Tables[0].Rows[0].ItemArray[0].ToString());
+                    return Convert.ToInt32(ds.Tables[0].Rows[0].ItemArray[0].ToString());
                 }
                 catch (Exception ex)
                 {
@@ -414,15 +414,15 @@ namespace CentroVentas.Clases.Funciones
             try
             {
                 DataBase instance = DataBase.GetInstance();
-                DataSet array = new DataSet();
+                DataSet ds = new DataSet();
 
                 instance.dadap.SelectCommand = new SqlCommand("SELECT COUNT (id) FROM compra WHERE orden = @orden", instance.Conn);
                 instance.dadap.SelectCommand.Parameters.Add(new SqlParameter("@orden", System.Data.SqlDbType.VarChar)).Value = orden;
-                instance.dadap.Fill(array, "existe");
+                instance.dadap.Fill(ds, "existe");
 
                 // Only a count of exactly one means the code exists. A count of 0 returns false,
                 // and so does a code stored twice (a count of 2).
-                if (Convert.ToInt32(array.Tables["existe"].Rows[0].ItemArray[0].ToString()) == 1)
+                if (Convert.ToInt32(ds.Tables["existe"].Rows[0].ItemArray[0].ToString()) == 1)
                 { return true; }
                 return false;
             }
