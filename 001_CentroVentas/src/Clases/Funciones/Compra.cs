@@ -73,9 +73,7 @@ namespace CentroVentas.Clases.Funciones
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", System.Data.SqlDbType.Int)).Value = Id;
                     db.dadap.Fill(ds, "IdUsuario");
 
-                    string usuario = ds.Tables["IdUsuario"].Rows[0].ItemArray[0].ToString();
-
-                    return Convert.ToInt32(usuario);
+                    return Convert.ToInt32(ds.Tables["IdUsuario"].Rows[0].ItemArray[0].ToString());
                 }
                 catch (Exception ex)
                 {
