@@ -452,10 +452,9 @@ namespace CentroVentas.Clases.Funciones {
             // 1.19 = 1190 - 1000 = 190.
             double iva = precioSugerido - (precioSugerido / 1.19);
 
-            double temp = (costo + iva);
             // The profit is what remains after removing cost and tax. With cost 700 and price
             // 1190, the profit is 1190 - (700 + 190) = 300.
-            Utilidad = precioSugerido - temp;
+            Utilidad = precioSugerido - (costo + iva);
 
             // For example, 300 / 700 × 100 = 42.857, which rounds to 43. Ties go to the even
             // integer. A cost of zero makes the double division give Infinity or NaN instead of
@@ -486,7 +485,7 @@ namespace CentroVentas.Clases.Funciones {
 
                 // A single timestamp is used, so the product creation date and the lot date are
                 // identical.
-                var temp = DateTime.Now;
+                var fecha = DateTime.Now;
                 DataBase db = DataBase.GetInstance();
 
                 db.conectar();
@@ -497,7 +496,7 @@ namespace CentroVentas.Clases.Funciones {
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@codigo", SqlDbType.VarChar)).Value = codbarras;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@descripcion", SqlDbType.VarChar)).Value = descripcion;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@tipoprod", SqlDbType.Int)).Value = tipoprod;
-                db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fechacreado", SqlDbType.DateTime2)).Value = temp;
+                db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fechacreado", SqlDbType.DateTime2)).Value = fecha;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = idMarcaUltimoProdCreado;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@comentarios", SqlDbType.VarChar)).Value = comentarios;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@minimo", SqlDbType.Int)).Value = minimo;
@@ -511,7 +510,7 @@ namespace CentroVentas.Clases.Funciones {
                 db.dadap.InsertCommand = new SqlCommand("INSERT INTO precio VALUES(@producto,@fecha,@costo,@utilidad,@impuesto,@precio,@cantidad,@stock,0)", db.Conn);
                 //Añadiendo los parámetros a la sentencia insert
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@producto", SqlDbType.Int)).Value = getUltimoProductoRegistrado();
-                db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fecha", SqlDbType.DateTime2)).Value = temp;
+                db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fecha", SqlDbType.DateTime2)).Value = fecha;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@costo", SqlDbType.Money)).Value = costo;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@utilidad", SqlDbType.Int)).Value = utilidad;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@impuesto", SqlDbType.Int)).Value = impuesto;
