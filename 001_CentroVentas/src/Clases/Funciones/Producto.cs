@@ -241,12 +241,12 @@ namespace CentroVentas.Clases.Funciones {
         public DateTime fechaCreado {
             get {
                 try {
-                    DataSet tipoprod = new DataSet();
+                    DataSet fecha = new DataSet();
                     db.dadap.SelectCommand = new SqlCommand("SELECT fechaCreado FROM producto WHERE id = @id", db.Conn);
                     //Parámetros de la sentencia SQL:
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
-                    db.dadap.Fill(tipoprod, "tipoprod");
-                    return Convert.ToDateTime(tipoprod.Tables["tipoprod"].Rows[0].ItemArray[0].ToString());
+                    db.dadap.Fill(fecha, "tipoprod");
+                    return Convert.ToDateTime(fecha.Tables["tipoprod"].Rows[0].ItemArray[0].ToString());
                 } catch (Exception) {
                     throw new Exception("Producto no valido");
                 }
@@ -685,8 +685,8 @@ namespace CentroVentas.Clases.Funciones {
 
                 AutoCompleteStringCollection brandSource = new AutoCompleteStringCollection();
 
-                foreach (DataRow product in marcasSet.Tables["marcas"].Rows) {
-                    brandSource.Add((string)product[0]);
+                foreach (DataRow marca in marcasSet.Tables["marcas"].Rows) {
+                    brandSource.Add((string)marca[0]);
                 }
                 textBox.AutoCompleteCustomSource = brandSource;
             } catch (Exception) {
@@ -754,13 +754,13 @@ namespace CentroVentas.Clases.Funciones {
         /// <summary>
         /// Throws when no brand has the id, because Rows[0] does not exist.
         /// </summary>
-        internal static string GetMarcaById(int p) {
+        internal static string GetMarcaById(int idMarca) {
             try {
                 DataSet marcaset = new DataSet();
                 DataBase db = DataBase.GetInstance();
                 db.dadap.SelectCommand = new SqlCommand("SELECT marca.descripcion FROM marca WHERE marca.id = @idmarca", db.Conn);
                 //Parámetros de la sentencia SQL:
-                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@idmarca", SqlDbType.Int)).Value = p;
+                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@idmarca", SqlDbType.Int)).Value = idMarca;
                 db.dadap.Fill(marcaset, "marca");
                 var marca = (marcaset.Tables["marca"].Rows[0].ItemArray[0].ToString());
                 return marca; 
