@@ -536,11 +536,11 @@ namespace CentroVentas.Clases.Funciones {
         private static int GetIdMarca(string marca) {
             try {
                 DataSet marcas = new DataSet();
-                DataBase DataBase = DataBase.GetInstance();
-                DataBase.dadap.SelectCommand = new SqlCommand("SELECT id FROM marca WHERE descripcion = @marca", DataBase.Conn);
+                DataBase db = DataBase.GetInstance();
+                db.dadap.SelectCommand = new SqlCommand("SELECT id FROM marca WHERE descripcion = @marca", db.Conn);
                 //Parámetros de la sentencia SQL:
-                DataBase.dadap.SelectCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
-                DataBase.dadap.Fill(marcas, "marca");
+                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
+                db.dadap.Fill(marcas, "marca");
                 int idmarca = Convert.ToInt32(marcas.Tables["marca"].Rows[0].ItemArray[0]);
                 return idmarca;
             } catch (Exception) {
@@ -701,11 +701,11 @@ namespace CentroVentas.Clases.Funciones {
         public static bool ExisteMarca(string marca) {
             try {
                 DataSet marcaset = new DataSet();
-                DataBase DataBase = DataBase.GetInstance();
-                DataBase.dadap.SelectCommand = new SqlCommand("SELECT COUNT(id) AS 'CANTIDAD' FROM marca WHERE descripcion = @marca", DataBase.Conn);
+                DataBase db = DataBase.GetInstance();
+                db.dadap.SelectCommand = new SqlCommand("SELECT COUNT(id) AS 'CANTIDAD' FROM marca WHERE descripcion = @marca", db.Conn);
                 //Parámetros de la sentencia SQL:
-                DataBase.dadap.SelectCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
-                DataBase.dadap.Fill(marcaset, "ExMarca");
+                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
+                db.dadap.Fill(marcaset, "ExMarca");
                 int existe = Convert.ToInt32(marcaset.Tables["ExMarca"].Rows[0].ItemArray[0]);
                 if (existe == 0) {
                     return false;
@@ -721,10 +721,10 @@ namespace CentroVentas.Clases.Funciones {
         public static void AgregarMarca(string marca) {
             try {
 
-                DataBase DataBase = DataBase.GetInstance();
-                DataBase.dadap.InsertCommand = new SqlCommand("INSERT INTO marca VALUES(@marca)", DataBase.Conn);
-                DataBase.dadap.InsertCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
-                DataBase.dadap.InsertCommand.ExecuteNonQuery();
+                DataBase db = DataBase.GetInstance();
+                db.dadap.InsertCommand = new SqlCommand("INSERT INTO marca VALUES(@marca)", db.Conn);
+                db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
+                db.dadap.InsertCommand.ExecuteNonQuery();
 
             } catch (Exception) {
 
@@ -739,11 +739,11 @@ namespace CentroVentas.Clases.Funciones {
         public static int GetIdProductoByIdPrecio(int idPrecio) {
             try {
                 DataSet idprecioset = new DataSet();
-                DataBase DataBase = DataBase.GetInstance();
-                DataBase.dadap.SelectCommand = new SqlCommand("SELECT producto FROM precio WHERE id = @idPrecio ", DataBase.Conn);
+                DataBase db = DataBase.GetInstance();
+                db.dadap.SelectCommand = new SqlCommand("SELECT producto FROM precio WHERE id = @idPrecio ", db.Conn);
                 //Parámetros de la sentencia SQL:
-                DataBase.dadap.SelectCommand.Parameters.Add(new SqlParameter("@idPrecio", SqlDbType.Int)).Value = idPrecio;
-                DataBase.dadap.Fill(idprecioset, "IDProducto");
+                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@idPrecio", SqlDbType.Int)).Value = idPrecio;
+                db.dadap.Fill(idprecioset, "IDProducto");
                 var idproducto = Convert.ToInt32(idprecioset.Tables["IDProducto"].Rows[0].ItemArray[0]);
                 return idproducto;
             } catch (Exception) {
