@@ -541,8 +541,7 @@ namespace CentroVentas.Clases.Funciones {
                 //Parámetros de la sentencia SQL:
                 db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
                 db.dadap.Fill(marcas, "marca");
-                int idmarca = Convert.ToInt32(marcas.Tables["marca"].Rows[0].ItemArray[0]);
-                return idmarca;
+                return Convert.ToInt32(marcas.Tables["marca"].Rows[0].ItemArray[0]);
             } catch (Exception) {
 
                 throw;
@@ -744,8 +743,7 @@ namespace CentroVentas.Clases.Funciones {
                 //Parámetros de la sentencia SQL:
                 db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@idPrecio", SqlDbType.Int)).Value = idPrecio;
                 db.dadap.Fill(idprecioset, "IDProducto");
-                var idproducto = Convert.ToInt32(idprecioset.Tables["IDProducto"].Rows[0].ItemArray[0]);
-                return idproducto;
+                return Convert.ToInt32(idprecioset.Tables["IDProducto"].Rows[0].ItemArray[0]);
             } catch (Exception) {
                 return 0;
             }
@@ -762,8 +760,7 @@ namespace CentroVentas.Clases.Funciones {
                 //Parámetros de la sentencia SQL:
                 db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@idmarca", SqlDbType.Int)).Value = idMarca;
                 db.dadap.Fill(marcaset, "marca");
-                var marca = (marcaset.Tables["marca"].Rows[0].ItemArray[0].ToString());
-                return marca; 
+                return marcaset.Tables["marca"].Rows[0].ItemArray[0].ToString();
             } catch (Exception) {
                 throw;
             }
