@@ -201,7 +201,6 @@ namespace CentroVentas.Clases
             try
             {
                 DataBase db = DataBase.GetInstance();
-                var result = new DataSet();
                 // This method opens the connection itself and closes it after the update. An
                 // exception skips desconectar, so the connection stays open.
                 db.conectar();
