@@ -228,14 +228,14 @@ namespace CentroVentas.Clases.Funciones.Venta
                 transaccion = bd.Conn.BeginTransaction();
                 bd.dadap.InsertCommand.Transaction = transaccion;
                 int IdVenta = Convert.ToInt32(bd.dadap.InsertCommand.ExecuteScalar());
-                foreach(DetalleVenta i in detalle)
+                foreach(DetalleVenta item in detalle)
                 {
                     // Only the price id and the quantity are stored. The unit price kept on the
                     // line is not written, and the discount is always 0.
                     bd.dadap.InsertCommand = new SqlCommand("INSERT INTO detalleVenta VALUES(@idPrecio,@idVenta,@Cantidad,@Descuento)",bd.Conn,transaccion);
-                    bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@idPrecio", SqlDbType.Int)).Value = i.IdPrecio;
+                    bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@idPrecio", SqlDbType.Int)).Value = item.IdPrecio;
                     bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@idVenta", SqlDbType.Int)).Value = IdVenta;
-                    bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@Cantidad", SqlDbType.Int)).Value = i.Cantidad;
+                    bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@Cantidad", SqlDbType.Int)).Value = item.Cantidad;
                     bd.dadap.InsertCommand.Parameters.Add(new SqlParameter("@Descuento", SqlDbType.Int)).Value = 0;
                     bd.dadap.InsertCommand.ExecuteNonQuery();
                 }
