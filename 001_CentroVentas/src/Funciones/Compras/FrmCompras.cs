@@ -60,10 +60,10 @@ namespace CentroVentas.Funciones.Compras
                 return;
             }
 
-            ReportDocument oRep3 = new ReportDocument();
+            ReportDocument oRep = new ReportDocument();
 
             // The report file is resolved relative to the executable's folder.
-            oRep3.Load(Application.StartupPath + "\\Model\\Reportes\\RptCompra.rpt");
+            oRep.Load(Application.StartupPath + "\\Model\\Reportes\\RptCompra.rpt");
 
             ParameterFieldDefinitions crParameterFieldDefinitions; 
             ParameterFieldDefinition crParameterFieldDefinition; 
@@ -71,7 +71,7 @@ namespace CentroVentas.Funciones.Compras
             ParameterDiscreteValue crParameterDiscreteValue = new ParameterDiscreteValue(); 
             // The Id is read from the hidden Id column of the selected row.
             crParameterDiscreteValue.Value= Convert.ToInt32(dgv.Rows[dgv.SelectedRows[0].Index].Cells["Id"].Value); 
-            crParameterFieldDefinitions = oRep3.DataDefinition.ParameterFields; 
+            crParameterFieldDefinitions = oRep.DataDefinition.ParameterFields; 
             // The name "idCompra" must match the parameter defined in the report.
             crParameterFieldDefinition = crParameterFieldDefinitions["idCompra"]; 
             crParameterValues = crParameterFieldDefinition.CurrentValues; 
@@ -80,10 +80,10 @@ namespace CentroVentas.Funciones.Compras
             crParameterFieldDefinition.ApplyCurrentValues(crParameterValues);
 
             // Prints one uncollated copy; a page range of 0, 0 prints all pages.
-            oRep3.PrintToPrinter(1, false, 0, 0);
+            oRep.PrintToPrinter(1, false, 0, 0);
             // Closed once printed, so the loaded report does not keep its print job.
-            oRep3.Close();
-            oRep3.Dispose();
+            oRep.Close();
+            oRep.Dispose();
         }
     }
 }
