@@ -383,8 +383,7 @@ namespace CentroVentas
             // database connection fails and 1 when connected. Only 1 leads to the login. Any other
             // value matches no case, so the status label keeps "Cargando..." with the orange image
             // and no login is shown.
-            Int32 dbResult = db.comprobarIntegridad();
-            switch (dbResult)
+            switch (db.comprobarIntegridad())
             {
                 case 0:
                     {
