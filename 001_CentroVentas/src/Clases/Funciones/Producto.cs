@@ -241,12 +241,12 @@ namespace CentroVentas.Clases.Funciones {
         public DateTime fechaCreado {
             get {
                 try {
-                    DataSet tipoprod = new DataSet();
+                    DataSet fecha = new DataSet();
                     db.dadap.SelectCommand = new SqlCommand("SELECT fechaCreado FROM producto WHERE id = @id", db.Conn);
                     //Parámetros de la sentencia SQL:
                     db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.Int)).Value = _id;
-                    db.dadap.Fill(tipoprod, "tipoprod");
-                    return Convert.ToDateTime(tipoprod.Tables["tipoprod"].Rows[0].ItemArray[0].ToString());
+                    db.dadap.Fill(fecha, "tipoprod");
+                    return Convert.ToDateTime(fecha.Tables["tipoprod"].Rows[0].ItemArray[0].ToString());
                 } catch (Exception) {
                     throw new Exception("Producto no valido");
                 }
@@ -452,10 +452,9 @@ namespace CentroVentas.Clases.Funciones {
             // 1.19 = 1190 - 1000 = 190.
             double iva = precioSugerido - (precioSugerido / 1.19);
 
-            double temp = (costo + iva);
             // The profit is what remains after removing cost and tax. With cost 700 and price
             // 1190, the profit is 1190 - (700 + 190) = 300.
-            Utilidad = precioSugerido - temp;
+            Utilidad = precioSugerido - (costo + iva);
 
             // For example, 300 / 700 × 100 = 42.857, which rounds to 43. Ties go to the even
             // integer. A cost of zero makes the double division give Infinity or NaN instead of
@@ -486,7 +485,7 @@ namespace CentroVentas.Clases.Funciones {
 
                 // A single timestamp is used, so the product creation date and the lot date are
                 // identical.
-                var temp = DateTime.Now;
+                var fecha = DateTime.Now;
                 DataBase db = DataBase.GetInstance();
 
                 db.conectar();
@@ -497,7 +496,7 @@ namespace CentroVentas.Clases.Funciones {
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@codigo", SqlDbType.VarChar)).Value = codbarras;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@descripcion", SqlDbType.VarChar)).Value = descripcion;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@tipoprod", SqlDbType.Int)).Value = tipoprod;
-                db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fechacreado", SqlDbType.DateTime2)).Value = temp;
+                db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fechacreado", SqlDbType.DateTime2)).Value = fecha;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = idMarcaUltimoProdCreado;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@comentarios", SqlDbType.VarChar)).Value = comentarios;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@minimo", SqlDbType.Int)).Value = minimo;
@@ -511,7 +510,7 @@ namespace CentroVentas.Clases.Funciones {
                 db.dadap.InsertCommand = new SqlCommand("INSERT INTO precio VALUES(@producto,@fecha,@costo,@utilidad,@impuesto,@precio,@cantidad,@stock,0)", db.Conn);
                 //Añadiendo los parámetros a la sentencia insert
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@producto", SqlDbType.Int)).Value = getUltimoProductoRegistrado();
-                db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fecha", SqlDbType.DateTime2)).Value = temp;
+                db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@fecha", SqlDbType.DateTime2)).Value = fecha;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@costo", SqlDbType.Money)).Value = costo;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@utilidad", SqlDbType.Int)).Value = utilidad;
                 db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@impuesto", SqlDbType.Int)).Value = impuesto;
@@ -537,13 +536,12 @@ namespace CentroVentas.Clases.Funciones {
         private static int GetIdMarca(string marca) {
             try {
                 DataSet marcas = new DataSet();
-                DataBase DataBase = DataBase.GetInstance();
-                DataBase.dadap.SelectCommand = new SqlCommand("SELECT id FROM marca WHERE descripcion = @marca", DataBase.Conn);
+                DataBase db = DataBase.GetInstance();
+                db.dadap.SelectCommand = new SqlCommand("SELECT id FROM marca WHERE descripcion = @marca", db.Conn);
                 //Parámetros de la sentencia SQL:
-                DataBase.dadap.SelectCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
-                DataBase.dadap.Fill(marcas, "marca");
-                int idmarca = Convert.ToInt32(marcas.Tables["marca"].Rows[0].ItemArray[0]);
-                return idmarca;
+                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
+                db.dadap.Fill(marcas, "marca");
+                return Convert.ToInt32(marcas.Tables["marca"].Rows[0].ItemArray[0]);
             } catch (Exception) {
 
                 throw;
@@ -686,8 +684,8 @@ namespace CentroVentas.Clases.Funciones {
 
                 AutoCompleteStringCollection brandSource = new AutoCompleteStringCollection();
 
-                foreach (DataRow product in marcasSet.Tables["marcas"].Rows) {
-                    brandSource.Add((string)product[0]);
+                foreach (DataRow marca in marcasSet.Tables["marcas"].Rows) {
+                    brandSource.Add((string)marca[0]);
                 }
                 textBox.AutoCompleteCustomSource = brandSource;
             } catch (Exception) {
@@ -702,11 +700,11 @@ namespace CentroVentas.Clases.Funciones {
         public static bool ExisteMarca(string marca) {
             try {
                 DataSet marcaset = new DataSet();
-                DataBase DataBase = DataBase.GetInstance();
-                DataBase.dadap.SelectCommand = new SqlCommand("SELECT COUNT(id) AS 'CANTIDAD' FROM marca WHERE descripcion = @marca", DataBase.Conn);
+                DataBase db = DataBase.GetInstance();
+                db.dadap.SelectCommand = new SqlCommand("SELECT COUNT(id) AS 'CANTIDAD' FROM marca WHERE descripcion = @marca", db.Conn);
                 //Parámetros de la sentencia SQL:
-                DataBase.dadap.SelectCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
-                DataBase.dadap.Fill(marcaset, "ExMarca");
+                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
+                db.dadap.Fill(marcaset, "ExMarca");
                 int existe = Convert.ToInt32(marcaset.Tables["ExMarca"].Rows[0].ItemArray[0]);
                 if (existe == 0) {
                     return false;
@@ -722,10 +720,10 @@ namespace CentroVentas.Clases.Funciones {
         public static void AgregarMarca(string marca) {
             try {
 
-                DataBase DataBase = DataBase.GetInstance();
-                DataBase.dadap.InsertCommand = new SqlCommand("INSERT INTO marca VALUES(@marca)", DataBase.Conn);
-                DataBase.dadap.InsertCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
-                DataBase.dadap.InsertCommand.ExecuteNonQuery();
+                DataBase db = DataBase.GetInstance();
+                db.dadap.InsertCommand = new SqlCommand("INSERT INTO marca VALUES(@marca)", db.Conn);
+                db.dadap.InsertCommand.Parameters.Add(new SqlParameter("@marca", SqlDbType.VarChar)).Value = marca;
+                db.dadap.InsertCommand.ExecuteNonQuery();
 
             } catch (Exception) {
 
@@ -740,13 +738,12 @@ namespace CentroVentas.Clases.Funciones {
         public static int GetIdProductoByIdPrecio(int idPrecio) {
             try {
                 DataSet idprecioset = new DataSet();
-                DataBase DataBase = DataBase.GetInstance();
-                DataBase.dadap.SelectCommand = new SqlCommand("SELECT producto FROM precio WHERE id = @idPrecio ", DataBase.Conn);
+                DataBase db = DataBase.GetInstance();
+                db.dadap.SelectCommand = new SqlCommand("SELECT producto FROM precio WHERE id = @idPrecio ", db.Conn);
                 //Parámetros de la sentencia SQL:
-                DataBase.dadap.SelectCommand.Parameters.Add(new SqlParameter("@idPrecio", SqlDbType.Int)).Value = idPrecio;
-                DataBase.dadap.Fill(idprecioset, "IDProducto");
-                var idproducto = Convert.ToInt32(idprecioset.Tables["IDProducto"].Rows[0].ItemArray[0]);
-                return idproducto;
+                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@idPrecio", SqlDbType.Int)).Value = idPrecio;
+                db.dadap.Fill(idprecioset, "IDProducto");
+                return Convert.ToInt32(idprecioset.Tables["IDProducto"].Rows[0].ItemArray[0]);
             } catch (Exception) {
                 return 0;
             }
@@ -755,16 +752,15 @@ namespace CentroVentas.Clases.Funciones {
         /// <summary>
         /// Throws when no brand has the id, because Rows[0] does not exist.
         /// </summary>
-        internal static string GetMarcaById(int p) {
+        internal static string GetMarcaById(int idMarca) {
             try {
                 DataSet marcaset = new DataSet();
                 DataBase db = DataBase.GetInstance();
                 db.dadap.SelectCommand = new SqlCommand("SELECT marca.descripcion FROM marca WHERE marca.id = @idmarca", db.Conn);
                 //Parámetros de la sentencia SQL:
-                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@idmarca", SqlDbType.Int)).Value = p;
+                db.dadap.SelectCommand.Parameters.Add(new SqlParameter("@idmarca", SqlDbType.Int)).Value = idMarca;
                 db.dadap.Fill(marcaset, "marca");
-                var marca = (marcaset.Tables["marca"].Rows[0].ItemArray[0].ToString());
-                return marca; 
+                return marcaset.Tables["marca"].Rows[0].ItemArray[0].ToString();
             } catch (Exception) {
                 throw;
             }
