@@ -43,8 +43,7 @@ namespace DrasaNo.Class.Core
         /// </summary>
         private Sesion()
         {
-            // CrearGUId already returns a string; the extra ToString leaves it unchanged.
-            _IdSesion = CrearGUId().ToString();
+            _IdSesion = CrearGUId();
             Entrada = DateTime.Now;
         }
 
