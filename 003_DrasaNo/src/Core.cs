@@ -20,8 +20,7 @@ namespace DrasaNo
         /// </summary>
         public static Boolean IsConnectedToInternet()
         {
-            int Desc = 0;
-            return InternetGetConnectedState(Desc, 0);
+            return InternetGetConnectedState(0, 0);
         }
     }
 }
