@@ -90,7 +90,7 @@ namespace DrasaNo.Class.Funciones.Productos
                      orderby cat.IdCategoria
                      select cat.IdCategoria)
                      .First();
-                return Convert.ToInt32(cats);
+                return cats;
             }
             catch (Exception)
             {

@@ -308,7 +308,7 @@ namespace DrasaNo.Class.Funciones.Productos
   
       var marcaid = (from m in context.Marca where m.Nombre == nombre select m.MarcaId).Single();
 
-      return Convert.ToInt32 (marcaid);
+      return marcaid;
     }
 
     /// <summary>
@@ -478,7 +478,7 @@ namespace DrasaNo.Class.Funciones.Productos
         int c = (int)item;
         sum += c;
       }
-      return Convert.ToInt32 (sum); 
+      return sum; 
     }
 
     /// <summary>
@@ -504,7 +504,7 @@ namespace DrasaNo.Class.Funciones.Productos
         int c = (int)item;
         sum += c;
       }
-      return Convert.ToInt32(sum); 
+      return sum; 
     }
 
   }

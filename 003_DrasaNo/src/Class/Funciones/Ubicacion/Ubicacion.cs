@@ -192,7 +192,7 @@ namespace DrasaNo.Class.Funciones.Ubicacion{
                 // matches.
                 var result = context.Comuna.Where(c => c.NombreComuna == comuna).Select(c => c.ComunaId).SingleOrDefault();
                
-                return Convert.ToInt32(result);
+                return result;
      
 
           
