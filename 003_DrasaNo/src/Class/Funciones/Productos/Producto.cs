@@ -475,8 +475,7 @@ namespace DrasaNo.Class.Funciones.Productos
       {
         // The cast throws if CActual is null in any matching row. A sum beyond int range wraps,
         // because this is unchecked arithmetic.
-        int c = (int)item;
-        sum += c;
+        sum += (int)item;
       }
       return sum; 
     }
@@ -501,8 +500,7 @@ namespace DrasaNo.Class.Funciones.Productos
       int sum = 0;
       foreach (var item in pro)
       {
-        int c = (int)item;
-        sum += c;
+        sum += (int)item;
       }
       return sum; 
     }
