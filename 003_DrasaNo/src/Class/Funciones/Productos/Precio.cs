@@ -85,18 +85,16 @@ namespace DrasaNo.Class.Funciones.Productos
 
         public static double getPrecioVenta(double costo, double utilidad, double iva)
         {
-            double PrecioVenta;
             // Margin is applied first, then tax, then rounded to a whole unit with halves away
             // from zero. For costo 100, utilidad 30, iva 19: 100 * 1.3 * 1.19 = 154.7, giving 155.
-            return PrecioVenta = Convert.ToDouble(Decimal.Round(Convert.ToDecimal((costo * ((utilidad / 100) + 1)) * ((iva / 100) + 1)), 0, MidpointRounding.AwayFromZero));
+            return Convert.ToDouble(Decimal.Round(Convert.ToDecimal((costo * ((utilidad / 100) + 1)) * ((iva / 100) + 1)), 0, MidpointRounding.AwayFromZero));
         }
         public static double getUtilidad(double costo, double precioSugerido)
         {
-            double utilidad;
             // Removing the fixed 19% tax reduces this to (precioSugerido / 1.19 - costo) / costo *
             // 100. For costo 100 and precioSugerido 155: 155 / 1.19 ≈ 130.25, giving 30. A costo
             // of zero yields infinity or NaN, not an exception.
-            return utilidad = Math.Round(((precioSugerido - (costo + (precioSugerido - (precioSugerido / 1.19)))) / costo) * 100, 0, MidpointRounding.ToEven);
+            return Math.Round(((precioSugerido - (costo + (precioSugerido - (precioSugerido / 1.19)))) / costo) * 100, 0, MidpointRounding.ToEven);
         }
     }
 }
