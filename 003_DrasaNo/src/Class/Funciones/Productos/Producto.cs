@@ -308,7 +308,7 @@ namespace DrasaNo.Class.Funciones.Productos
   
       var marcaid = (from m in context.Marca where m.Nombre == nombre select m.MarcaId).Single();
 
-      return Convert.ToInt32 (marcaid);
+      return marcaid;
     }
 
     /// <summary>
@@ -475,10 +475,9 @@ namespace DrasaNo.Class.Funciones.Productos
       {
         // The cast throws if CActual is null in any matching row. A sum beyond int range wraps,
         // because this is unchecked arithmetic.
-        int c = (int)item;
-        sum += c;
+        sum += (int)item;
       }
-      return Convert.ToInt32 (sum); 
+      return sum; 
     }
 
     /// <summary>
@@ -501,10 +500,9 @@ namespace DrasaNo.Class.Funciones.Productos
       int sum = 0;
       foreach (var item in pro)
       {
-        int c = (int)item;
-        sum += c;
+        sum += (int)item;
       }
-      return Convert.ToInt32(sum); 
+      return sum; 
     }
 
   }
