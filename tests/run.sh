@@ -15,7 +15,7 @@ stop() { for p in "${PIDS[@]}"; do kill "$p" 2>/dev/null || true; done; rm -rf "
 trap stop EXIT
 start() { # port folder
   dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port "$1" --data "$DATA/$2" \
-    --catalog electrondb=003_DrasaNo/src/Data/electrondb.sql \
+    --catalog electrondb=DrasaNo/src/Data/electrondb.sql \
     --catalog CentroVentas=001_CentroVentas/src/Model/CentroVentas.sql > "$DATA/$2.log" 2>&1 &
   PIDS+=($!)
   for _ in $(seq 100); do grep -q listening "$DATA/$2.log" 2>/dev/null && return 0; sleep 0.2; done
