@@ -16,7 +16,7 @@ trap stop EXIT
 start() { # port folder
   dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port "$1" --data "$DATA/$2" \
     --catalog electrondb=DrasaNo/src/Data/electrondb.sql \
-    --catalog CentroVentas=001_CentroVentas/src/Model/CentroVentas.sql > "$DATA/$2.log" 2>&1 &
+    --catalog CentroVentas=CentroVentas/src/Model/CentroVentas.sql > "$DATA/$2.log" 2>&1 &
   PIDS+=($!)
   for _ in $(seq 100); do grep -q listening "$DATA/$2.log" 2>/dev/null && return 0; sleep 0.2; done
   cat "$DATA/$2.log"; return 1
